@@ -98,6 +98,7 @@ public partial class Manager : MonoBehaviour
             // parsed, which overrides any alpha the hex held.
             selectedOutlineColor.a = 1f;
             outlineButton.isOn = true;
+            transparentOutline = false;
             SetOutlineColor();
             // GetInt returns 0 when "tabIndex" is missing. The tab is set again at the end of this
             // method either way.

@@ -83,6 +83,18 @@ public class OutlineTests : SceneTest
     }
 
     [Fact]
+    public void OutlineRestoredOnTurnsOffWithOneClick()
+    {
+        Run("EnableOutline");
+        Start();
+
+        Run("EnableOutline");
+
+        Assert.Equal("false", PlayerPrefs.GetString("CharacterOutline"));
+        Assert.Equal(0f, manager.outlineColorBodyParts[0].GetComponent<SpriteRenderer>().material.GetColor("_Color").a);
+    }
+
+    [Fact]
     public void SpriteOutlineSetsItsRendererValues()
     {
         var outline = manager.outlineColorBodyParts[0].GetComponent<SpriteOutline>();
