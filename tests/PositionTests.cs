@@ -67,7 +67,8 @@ public class LayerTests : SceneTest
     [Fact]
     public void EmptyFieldChangesNothing()
     {
-        Run("set hatLayer");
+        manager.hatLayer.text = "";
+        manager.ChangeLayerOrder("hat");
 
         Assert.Equal(12, Renderer(0).sortingOrder);
         Assert.False(PlayerPrefs.HasKey("hatLayer"));
