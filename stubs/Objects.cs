@@ -47,15 +47,12 @@ namespace UnityEngine
         public bool activeSelf { get; private set; } = true;
         public string tag = "Untagged";
 
+        /// <summary>Pass typeof(RectTransform) for a UI object.</summary>
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
             transform = components.Contains(typeof(RectTransform)) ? new RectTransform() : new Transform();
             Attach(transform);
-            foreach (var type in components.Where(t => !typeof(Transform).IsAssignableFrom(t)))
-            {
-                AddComponent(type);
-            }
         }
 
         public Transform transform { get; private set; }

@@ -82,12 +82,6 @@ namespace UnityEngine
             changed = true;
         }
 
-        public static void DeleteAll()
-        {
-            Values.Clear();
-            changed = true;
-        }
-
         /// <summary>Writes the changes to the file.</summary>
         public static void Save()
         {

@@ -35,11 +35,6 @@ namespace UnityEngine
         {
             return new Color(color.r / divisor, color.g / divisor, color.b / divisor, color.a / divisor);
         }
-
-        public override string ToString()
-        {
-            return FormattableString.Invariant($"RGBA({r:0.###}, {g:0.###}, {b:0.###}, {a:0.###})");
-        }
     }
 
     public struct Vector2
