@@ -60,7 +60,7 @@ public partial class Manager : MonoBehaviour
         }
 
         // here update body part placement position
-        if (!saveCustomCharacterMainPanel.activeInHierarchy && !Input.GetKey(KeyCode.LeftControl))
+        if (!saveCustomCharacterMainPanel.activeInHierarchy && !Input.GetKey(KeyCode.LeftControl) && !Input.GetKey(KeyCode.RightControl))
         {
             // A plain press moves the part one step, because GetKeyDown is true only on the frame
             // the key goes down. W/A/S/D and the arrow keys do the same thing.

@@ -316,7 +316,7 @@ if(bodyTransform.localPosition.y <= yNeg){
 		PlayerPrefs.SetFloat("bodyPosY", bodyTransform.position.y); 
 }
 
-else if(currentBodyPartSelected == HANDL_NAME){
+else if(currentBodyPartSelected == WINGS_NAME){
 
 if(buttonPressed == "left"){
 if(wingsTransform.localPosition.x <= xNeg){
@@ -349,7 +349,7 @@ if(wingsTransform.localPosition.y <= yNeg){
 		PlayerPrefs.SetFloat("wingsPosY", wingsTransform.position.y); 
 }
 
-else if(currentBodyPartSelected == HANDR_NAME){
+else if(currentBodyPartSelected == TAIL_NAME){
 
 if(buttonPressed == "left"){
 if(tailTransform.localPosition.x <= xNeg){
@@ -522,7 +522,7 @@ if(noseTransform.localPosition.y <= yNeg){
 		PlayerPrefs.SetFloat("nosePosY", noseTransform.position.y);
 }
 
-else if(currentBodyPartSelected == WINGS_NAME){
+else if(currentBodyPartSelected == HANDL_NAME){
 
 if(buttonPressed == "left"){
 if(handLTransform.localPosition.x <= xNeg){
@@ -557,7 +557,7 @@ if(handLTransform.localPosition.y <= yNeg){
 		PlayerPrefs.SetFloat("handLPosY", handLTransform.position.y);
 }
 
-else if(currentBodyPartSelected == TAIL_NAME){
+else if(currentBodyPartSelected == HANDR_NAME){
 
 if(buttonPressed == "left"){
 if(handRTransform.localPosition.x <= xNeg){

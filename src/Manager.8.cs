@@ -360,7 +360,7 @@ public partial class Manager : MonoBehaviour
         foreach (string str in saveLoadCustomCharacter.characterPropertiesList)
         {
             string[] splittedValues = str.Split(char.Parse("|"));
-            if (!characterProperties.Contains(splittedValues[0]))
+            if (!characterProperties.Exists(c => c.Split(char.Parse("|"))[0] == splittedValues[0]))
             {
                 characterProperties.Add(str);
             }

@@ -156,11 +156,18 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>A destroyed object leaves its parent, and its behaviours stop.</summary>
+        /// <summary>A destroyed object leaves its parent, and its behaviours stop; a destroyed texture frees its memory.</summary>
         static void DestroyQueued()
         {
             foreach (var obj in destroyQueue.ToList())
             {
+                if (obj is Texture texture)
+                {
+                    Texture.currentTextureMemory -= texture.destroyed ? 0 : (ulong)texture.pixels.Length * 4;
+                    texture.destroyed = true;
+                    continue;
+                }
+
                 var gameObject = obj as GameObject ?? ((Component)obj).gameObject;
                 var gone = obj is GameObject ? gameObject.GetComponentsInChildren<Component>() : new[] { (Component)obj };
                 foreach (var component in gone)

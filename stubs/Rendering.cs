@@ -172,7 +172,11 @@ namespace UnityEngine
             this.width = width;
             this.height = height;
             pixels = new Color[width * height];
+            currentTextureMemory += (ulong)pixels.Length * 4;
         }
+
+        /// <summary>Bytes held by the textures made and not yet destroyed, 4 a pixel.</summary>
+        public static ulong currentTextureMemory { get; internal set; }
 
         public int width { get; }
 

@@ -19,6 +19,7 @@ public class ExportTests : SceneTest
         Directory.CreateDirectory(Folder);
         Run("SelectDestinationFolder", Folder);
         Assert.Equal(Folder, manager.destinationFolderPath);
+        var textureMemory = Texture.currentTextureMemory;
 
         Export();
 
@@ -29,6 +30,7 @@ public class ExportTests : SceneTest
         Assert.Equal(64, png[19]);
         Assert.Equal(64, png[23]);
         Assert.Equal(Folder, PlayerPrefs.GetString("destinationFolderPath"));
+        Assert.Equal(textureMemory, Texture.currentTextureMemory);
     }
 
     [Fact]

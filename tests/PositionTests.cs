@@ -17,6 +17,26 @@ public class PositionTests : SceneTest
     }
 
     [Fact]
+    public void HandsWingsAndTailEachMoveTheirOwnPart()
+    {
+        Run("ActiveCurrentTab 6", "key D", "ActiveCurrentTab 7", "key A", "ActiveCurrentTab 11", "key W", "ActiveCurrentTab 12", "key S");
+
+        var start = manager.character.transform.position;
+        void Moved(int slot, string part, float x, float y)
+        {
+            Assert.Equal(start.x + x, manager.bodyParts[slot].transform.position.x, 4);
+            Assert.Equal(start.y + y, manager.bodyParts[slot].transform.position.y, 4);
+            Assert.Equal(start.x + x, PlayerPrefs.GetFloat(part + "PosX"), 4);
+            Assert.Equal(start.y + y, PlayerPrefs.GetFloat(part + "PosY"), 4);
+        }
+
+        Moved(6, "handL", 0.01f, 0f);
+        Moved(7, "handR", -0.01f, 0f);
+        Moved(11, "wings", 0f, 0.01f);
+        Moved(12, "tail", 0f, -0.01f);
+    }
+
+    [Fact]
     public void ShiftHeldRepeatsAndControlHeldMovesNothing()
     {
         Run("key LeftShift S", "key LeftShift S", "key LeftShift S");
