@@ -31,14 +31,14 @@ public partial class Manager : MonoBehaviour
         ChangeHandL(currentCharacterData[7]);  
         ChangeHandR(currentCharacterData[8]);
         ChangeLegs(currentCharacterData[9]);
-        ChangeLegL(currentCharacterData[noseIndex]);
-        ChangeBoots(currentCharacterData[wingsIndex]);
-        ChangeProps(currentCharacterData[tailIndex]);
-        ChangeWeapon(currentCharacterData[legLIndex]);
-        ChangeShield(currentCharacterData[backgroundIndex]);
+        ChangeLegL(currentCharacterData[10]);
+        ChangeBoots(currentCharacterData[11]);
+        ChangeProps(currentCharacterData[12]);
+        ChangeWeapon(currentCharacterData[13]);
+        ChangeShield(currentCharacterData[14]);
 
         //Transforms
-        hatTransform.position = new Vector2(float.Parse(currentCharacterData[presetCharacterIndex]), hatTransform.position.y);
+        hatTransform.position = new Vector2(float.Parse(currentCharacterData[15]), hatTransform.position.y);
         // Each transform takes its x and its y from a pair of fields, x first. Each assignment
         // keeps the other axis from the line before. Assigning a Vector2 to position sets z to 0.
         // float.Parse uses the current culture, so the decimal separator in the record must match

@@ -106,9 +106,8 @@ public partial class Manager : MonoBehaviour
             // must be updated if the matching button arrays are reordered or shortened.
             if (newBody == 2)
             {
-                // noseIndex and wingsIndex are also used below as colour slot numbers. Here they
-                // serve as hat indices, so the hat array needs more entries than both values.
-                var templist = new List<int>() { 0, 1, 2, 4, 5, 7, 8, noseIndex, wingsIndex };
+                // The hat array needs more than 11 entries.
+                var templist = new List<int>() { 0, 1, 2, 4, 5, 7, 8, 10, 11 };
                 newHat = templist[UnityEngine.Random.Range(0, templist.Count)];
                 // Hair and mouth are fixed at 0 for this body. Eyes come only from the listed
                 // indices, so the eyes array must be longer than 23.
@@ -116,7 +115,7 @@ public partial class Manager : MonoBehaviour
                 var templist2 = new List<int>() { 9, 17, 18, 19, 20, 21, 23 };
                 newEyes = templist2[UnityEngine.Random.Range(0, templist2.Count)];
                 newMouth = 0;
-                var templist3 = new List<int>() { 0, noseIndex };
+                var templist3 = new List<int>() { 0, 10 };
                 newProp = templist3[UnityEngine.Random.Range(0, templist3.Count)];
                 var templist4 = new List<int>() { 0, 1, 2, 9 };
                 newEars = templist4[UnityEngine.Random.Range(0, templist4.Count)];
