@@ -74,20 +74,20 @@ public partial class Manager : MonoBehaviour
         handRTransform.position = new Vector2(handRTransform.position.x, float.Parse(currentCharacterData[42]));
 
         //Layers
-        bodyParts[0].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[43]);
+        bodyParts[hatIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[43]);
         // Each sortingOrder is copied into its layer input as the same text, so the UI shows the
         // stored order and not a recomputed one. int.Parse throws on an empty or non-numeric
         // field.
         hatLayer.text = currentCharacterData[43].ToString();
-        bodyParts[1].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[44]);
+        bodyParts[hairIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[44]);
         hairLayer.text = currentCharacterData[44].ToString();
-        bodyParts[2].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[45]);
+        bodyParts[eyesIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[45]);
         eyesLayer.text = currentCharacterData[45].ToString();
-        bodyParts[3].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[46]);
+        bodyParts[mouthIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[46]);
         mouthLayer.text = currentCharacterData[46].ToString();
-        bodyParts[4].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[47]);
+        bodyParts[headIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[47]);
         headLayer.text = currentCharacterData[47].ToString();
-        bodyParts[5].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[48]);
+        bodyParts[bodyIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[48]);
         bodyLayer.text = currentCharacterData[48].ToString();
         // The bodyParts slot and the record field follow different orders here, so the field
         // number cannot be worked out from the slot. Keep both lists in step with the save code.
@@ -95,17 +95,17 @@ public partial class Manager : MonoBehaviour
         wingsLayerInput.text = currentCharacterData[49].ToString();
         bodyParts[tailIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[50]);
         tailLayerInput.text = currentCharacterData[50].ToString();
-        bodyParts[8].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[51]);
+        bodyParts[legRIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[51]);
         legRLayer.text = currentCharacterData[51].ToString();
         bodyParts[legLIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[52]);
         legLLayer.text = currentCharacterData[52].ToString();
-        bodyParts[9].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[53]);
+        bodyParts[earsIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[53]);
         earsLayer.text = currentCharacterData[53].ToString();
         bodyParts[noseIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[54]);
         noseLayer.text = currentCharacterData[54].ToString();
-        bodyParts[6].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[55]);
+        bodyParts[handLIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[55]);
         handLLayerInput.text = currentCharacterData[55].ToString();
-        bodyParts[7].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[56]);
+        bodyParts[handRIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[56]);
         handRLayerInput.text = currentCharacterData[56].ToString();
 
         //CORES
@@ -118,28 +118,28 @@ public partial class Manager : MonoBehaviour
         // part has 8 colour slots. For the part at position k in this colour order, slot j is
         // field 57 + 8k + j. For example, hair (k = 1) slot 0 is 57 + 8 + 0 = 65, and the right
         // hand (k = 13) slot 7 is 57 + 104 + 7 = 168.
-        applyColorToMaterialAndButton("hatColor1", mainColor1_DD, hatColor, 0, 0);
+        applyColorToMaterialAndButton("hatColor1", mainColor1_DD, hatColor, hatIndex, 0);
          //HAT COLOR 2
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[58], out hatColor);
-        applyColorToMaterialAndButton("hatColor2", mainColor2_CC, hatColor, 0, 1);
+        applyColorToMaterialAndButton("hatColor2", mainColor2_CC, hatColor, hatIndex, 1);
          //HAT COLOR 3
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[59], out hatColor);
-        applyColorToMaterialAndButton("hatColor3", secondColor3_BB, hatColor, 0, 2);
+        applyColorToMaterialAndButton("hatColor3", secondColor3_BB, hatColor, hatIndex, 2);
          //HAT COLOR 4
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[60], out hatColor);
-        applyColorToMaterialAndButton("hatColor4", secondColor4_AA, hatColor, 0, 3);
+        applyColorToMaterialAndButton("hatColor4", secondColor4_AA, hatColor, hatIndex, 3);
          //HAT COLOR5
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[61], out hatColor);
-        applyColorToMaterialAndButton("hatColor5", lighterColor5_FF, hatColor, 0, 4);
+        applyColorToMaterialAndButton("hatColor5", lighterColor5_FF, hatColor, hatIndex, 4);
          //HAT COLOR 6
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[62], out hatColor);
-        applyColorToMaterialAndButton("hatColor6", lighterColor6_EE, hatColor, 0, 5);
+        applyColorToMaterialAndButton("hatColor6", lighterColor6_EE, hatColor, hatIndex, 5);
          //HAT COLOR 7
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[63], out hatColor);
-        applyColorToMaterialAndButton("hatColor7", darkerColor7_99, hatColor, 0, 6);
+        applyColorToMaterialAndButton("hatColor7", darkerColor7_99, hatColor, hatIndex, 6);
          //HAT COLOR 8
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[64], out hatColor);
-        applyColorToMaterialAndButton("hatColor8", darkerColor8_88, hatColor, 0, 7);
+        applyColorToMaterialAndButton("hatColor8", darkerColor8_88, hatColor, hatIndex, 7);
 
 
         //HAIR HUE COLOR
@@ -147,137 +147,136 @@ public partial class Manager : MonoBehaviour
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[65], out hatColor);
         // One Color variable is reused for every part, so each parse overwrites the colour used
         // before it.
-        applyColorToMaterialAndButton("hairColor1", mainColor1_DD, hatColor, 1, 0);
+        applyColorToMaterialAndButton("hairColor1", mainColor1_DD, hatColor, hairIndex, 0);
         //HAIR COLOR 2
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[66], out hatColor);
-        applyColorToMaterialAndButton("hairColor2", mainColor2_CC, hatColor, 1, 1);
+        applyColorToMaterialAndButton("hairColor2", mainColor2_CC, hatColor, hairIndex, 1);
         //HAIR COLOR 3
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[67], out hatColor);
-        applyColorToMaterialAndButton("hairColor3", secondColor3_BB, hatColor, 1, 2);
+        applyColorToMaterialAndButton("hairColor3", secondColor3_BB, hatColor, hairIndex, 2);
         //HAIR COLOR 4
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[68], out hatColor);
-        applyColorToMaterialAndButton("hairColor4", secondColor4_AA, hatColor, 1, 3);
+        applyColorToMaterialAndButton("hairColor4", secondColor4_AA, hatColor, hairIndex, 3);
         //HAIR COLOR5
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[69], out hatColor);
-        applyColorToMaterialAndButton("hairColor5", lighterColor5_FF, hatColor, 1, 4);
+        applyColorToMaterialAndButton("hairColor5", lighterColor5_FF, hatColor, hairIndex, 4);
         //HAIR COLOR 6
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[70], out hatColor);
-        applyColorToMaterialAndButton("hairColor6", lighterColor6_EE, hatColor, 1, 5);
+        applyColorToMaterialAndButton("hairColor6", lighterColor6_EE, hatColor, hairIndex, 5);
         //HAIR COLOR 7
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[71], out hatColor);
-        applyColorToMaterialAndButton("hairColor7", darkerColor7_99, hatColor, 1, 6);
+        applyColorToMaterialAndButton("hairColor7", darkerColor7_99, hatColor, hairIndex, 6);
         //HAIR COLOR 8
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[72], out hatColor);
-        applyColorToMaterialAndButton("hairColor8", darkerColor8_88, hatColor, 1, 7);
+        applyColorToMaterialAndButton("hairColor8", darkerColor8_88, hatColor, hairIndex, 7);
 
         //EYES HUE COLOR
          //EYES COLOR 1
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[73], out hatColor);
-        applyColorToMaterialAndButton("eyesColor1", mainColor1_DD, hatColor, 2, 0);
+        applyColorToMaterialAndButton("eyesColor1", mainColor1_DD, hatColor, eyesIndex, 0);
          //EYES COLOR 2
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[74], out hatColor);
-        applyColorToMaterialAndButton("eyesColor2", mainColor2_CC, hatColor, 2, 1);
+        applyColorToMaterialAndButton("eyesColor2", mainColor2_CC, hatColor, eyesIndex, 1);
          //EYES COLOR 3
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[75], out hatColor);
-        applyColorToMaterialAndButton("eyesColor3", secondColor3_BB, hatColor, 2, 2);
+        applyColorToMaterialAndButton("eyesColor3", secondColor3_BB, hatColor, eyesIndex, 2);
          //EYES COLOR 4
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[76], out hatColor);
-        applyColorToMaterialAndButton("eyesColor4", secondColor4_AA, hatColor, 2, 3);
+        applyColorToMaterialAndButton("eyesColor4", secondColor4_AA, hatColor, eyesIndex, 3);
          //EYES COLOR5
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[77], out hatColor);
-        applyColorToMaterialAndButton("eyesColor5", lighterColor5_FF, hatColor, 2, 4);
+        applyColorToMaterialAndButton("eyesColor5", lighterColor5_FF, hatColor, eyesIndex, 4);
          //EYES COLOR 6
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[78], out hatColor);
-        applyColorToMaterialAndButton("eyesColor6", lighterColor6_EE, hatColor, 2, 5);
+        applyColorToMaterialAndButton("eyesColor6", lighterColor6_EE, hatColor, eyesIndex, 5);
          //EYES COLOR 7
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[79], out hatColor);
-        applyColorToMaterialAndButton("eyesColor7", darkerColor7_99, hatColor, 2, 6);
+        applyColorToMaterialAndButton("eyesColor7", darkerColor7_99, hatColor, eyesIndex, 6);
          //EYES COLOR 8
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[80], out hatColor);
-        applyColorToMaterialAndButton("eyesColor8", darkerColor8_88, hatColor, 2, 7); 
+        applyColorToMaterialAndButton("eyesColor8", darkerColor8_88, hatColor, eyesIndex, 7); 
 
         //MOUTH HUE COLOR
          //MOUTH COLOR 1
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[81], out hatColor);
-        applyColorToMaterialAndButton("mouthColor1", mainColor1_DD, hatColor, 3, 0);
+        applyColorToMaterialAndButton("mouthColor1", mainColor1_DD, hatColor, mouthIndex, 0);
          //MOUTH COLOR 2
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[82], out hatColor);
-        applyColorToMaterialAndButton("mouthColor2", mainColor2_CC, hatColor, 3, 1);
+        applyColorToMaterialAndButton("mouthColor2", mainColor2_CC, hatColor, mouthIndex, 1);
          //MOUTH COLOR 3
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[83], out hatColor);
-        applyColorToMaterialAndButton("mouthColor3", secondColor3_BB, hatColor, 3, 2);
+        applyColorToMaterialAndButton("mouthColor3", secondColor3_BB, hatColor, mouthIndex, 2);
          //MOUTH COLOR 4
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[84], out hatColor);
-        applyColorToMaterialAndButton("mouthColor4", secondColor4_AA, hatColor, 3, 3);
+        applyColorToMaterialAndButton("mouthColor4", secondColor4_AA, hatColor, mouthIndex, 3);
          //MOUTH COLOR5
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[85], out hatColor);
-        applyColorToMaterialAndButton("mouthColor5", lighterColor5_FF, hatColor, 3, 4);
+        applyColorToMaterialAndButton("mouthColor5", lighterColor5_FF, hatColor, mouthIndex, 4);
          //MOUTH COLOR 6
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[86], out hatColor);
-        applyColorToMaterialAndButton("mouthColor6", lighterColor6_EE, hatColor, 3, 5);
+        applyColorToMaterialAndButton("mouthColor6", lighterColor6_EE, hatColor, mouthIndex, 5);
          //MOUTH COLOR 7
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[87], out hatColor);
-        applyColorToMaterialAndButton("mouthColor7", darkerColor7_99, hatColor, 3, 6);
+        applyColorToMaterialAndButton("mouthColor7", darkerColor7_99, hatColor, mouthIndex, 6);
          //MOUTH COLOR 8
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[88], out hatColor);
-        applyColorToMaterialAndButton("mouthColor8", darkerColor8_88, hatColor, 3, 7); 
+        applyColorToMaterialAndButton("mouthColor8", darkerColor8_88, hatColor, mouthIndex, 7); 
 
         //HEAD HUE COLOR
          //HEAD COLOR 1
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[89], out hatColor);
-        applyColorToMaterialAndButton("headColor1", mainColor1_DD, hatColor, 4, 0);
+        applyColorToMaterialAndButton("headColor1", mainColor1_DD, hatColor, headIndex, 0);
          //HEAD COLOR 2
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[90], out hatColor);
-        applyColorToMaterialAndButton("headColor2", mainColor2_CC, hatColor, 4, 1);
+        applyColorToMaterialAndButton("headColor2", mainColor2_CC, hatColor, headIndex, 1);
          //HEAD COLOR 3
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[91], out hatColor);
-        applyColorToMaterialAndButton("headColor3", secondColor3_BB, hatColor, 4, 2);
+        applyColorToMaterialAndButton("headColor3", secondColor3_BB, hatColor, headIndex, 2);
          //HEAD COLOR 4
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[92], out hatColor);
-        applyColorToMaterialAndButton("headColor4", secondColor4_AA, hatColor, 4, 3);
+        applyColorToMaterialAndButton("headColor4", secondColor4_AA, hatColor, headIndex, 3);
          //HEAD COLOR5
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[93], out hatColor);
-        applyColorToMaterialAndButton("headColor5", lighterColor5_FF, hatColor, 4, 4);
+        applyColorToMaterialAndButton("headColor5", lighterColor5_FF, hatColor, headIndex, 4);
          //HEAD COLOR 6
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[94], out hatColor);
-        applyColorToMaterialAndButton("headColor6", lighterColor6_EE, hatColor, 4, 5);
+        applyColorToMaterialAndButton("headColor6", lighterColor6_EE, hatColor, headIndex, 5);
          //HEAD COLOR 7
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[95], out hatColor);
-        applyColorToMaterialAndButton("headColor7", darkerColor7_99, hatColor, 4, 6);
+        applyColorToMaterialAndButton("headColor7", darkerColor7_99, hatColor, headIndex, 6);
          //HEAD COLOR 8
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[96], out hatColor);
-        applyColorToMaterialAndButton("headColor8", darkerColor8_88, hatColor, 4, 7); 
+        applyColorToMaterialAndButton("headColor8", darkerColor8_88, hatColor, headIndex, 7); 
 
         //BODY HUE COLOR
          //BODY COLOR 1
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[97], out hatColor);
-        applyColorToMaterialAndButton("bodyColor1", mainColor1_DD, hatColor, 5, 0);
+        applyColorToMaterialAndButton("bodyColor1", mainColor1_DD, hatColor, bodyIndex, 0);
          //BODY COLOR 2
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[98], out hatColor);
-        applyColorToMaterialAndButton("bodyColor2", mainColor2_CC, hatColor, 5, 1);
+        applyColorToMaterialAndButton("bodyColor2", mainColor2_CC, hatColor, bodyIndex, 1);
          //BODY COLOR 3
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[99], out hatColor);
-        applyColorToMaterialAndButton("bodyColor3", secondColor3_BB, hatColor, 5, 2);
+        applyColorToMaterialAndButton("bodyColor3", secondColor3_BB, hatColor, bodyIndex, 2);
          //BODY COLOR 4
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[100], out hatColor);
-        applyColorToMaterialAndButton("bodyColor4", secondColor4_AA, hatColor, 5, 3);
+        applyColorToMaterialAndButton("bodyColor4", secondColor4_AA, hatColor, bodyIndex, 3);
          //BODY COLOR5
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[101], out hatColor);
-        applyColorToMaterialAndButton("bodyColor5", lighterColor5_FF, hatColor, 5, 4);
+        applyColorToMaterialAndButton("bodyColor5", lighterColor5_FF, hatColor, bodyIndex, 4);
          //BODY COLOR 6
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[102], out hatColor);
-        applyColorToMaterialAndButton("bodyColor6", lighterColor6_EE, hatColor, 5, 5);
+        applyColorToMaterialAndButton("bodyColor6", lighterColor6_EE, hatColor, bodyIndex, 5);
          //BODY COLOR 7
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[103], out hatColor);
-        applyColorToMaterialAndButton("bodyColor7", darkerColor7_99, hatColor, 5, 6);
+        applyColorToMaterialAndButton("bodyColor7", darkerColor7_99, hatColor, bodyIndex, 6);
          //BODY COLOR 8
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[104], out hatColor);
-        applyColorToMaterialAndButton("bodyColor8", darkerColor8_88, hatColor, 5, 7); 
+        applyColorToMaterialAndButton("bodyColor8", darkerColor8_88, hatColor, bodyIndex, 7); 
 
         //WINGS HUE COLOR
          //WINGS COLOR 1
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[105], out hatColor);
-        // The wings, tail, left leg and nose pass their named index fields instead of a literal.
         // The last argument is always the slot number, 0 to 7.
         applyColorToMaterialAndButton("wingsColor1", mainColor1_DD, hatColor, wingsIndex, 0);
          //WINGS COLOR 2
@@ -331,28 +330,28 @@ public partial class Manager : MonoBehaviour
         //LEG R HUE COLOR
          //RIGHT LEG COLOR 1
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[121], out hatColor);
-        applyColorToMaterialAndButton("legRColor1", mainColor1_DD, hatColor, 8, 0);
+        applyColorToMaterialAndButton("legRColor1", mainColor1_DD, hatColor, legRIndex, 0);
          //RIGHT LEG COLOR 2
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[122], out hatColor);
-        applyColorToMaterialAndButton("legRColor2", mainColor2_CC, hatColor, 8, 1);
+        applyColorToMaterialAndButton("legRColor2", mainColor2_CC, hatColor, legRIndex, 1);
          //RIGHT LEG COLOR 3
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[123], out hatColor);
-        applyColorToMaterialAndButton("legRColor3", secondColor3_BB, hatColor, 8, 2);
+        applyColorToMaterialAndButton("legRColor3", secondColor3_BB, hatColor, legRIndex, 2);
          //RIGHT LEG COLOR 4
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[124], out hatColor);
-        applyColorToMaterialAndButton("legRColor4", secondColor4_AA, hatColor, 8, 3);
+        applyColorToMaterialAndButton("legRColor4", secondColor4_AA, hatColor, legRIndex, 3);
          //RIGHT LEG COLOR5
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[125], out hatColor);
-        applyColorToMaterialAndButton("legRColor5", lighterColor5_FF, hatColor, 8, 4);
+        applyColorToMaterialAndButton("legRColor5", lighterColor5_FF, hatColor, legRIndex, 4);
          //RIGHT LEG COLOR 6
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[126], out hatColor);
-        applyColorToMaterialAndButton("legRColor6", lighterColor6_EE, hatColor, 8, 5);
+        applyColorToMaterialAndButton("legRColor6", lighterColor6_EE, hatColor, legRIndex, 5);
          //RIGHT LEG COLOR 7
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[127], out hatColor);
-        applyColorToMaterialAndButton("legRColor7", darkerColor7_99, hatColor, 8, 6);
+        applyColorToMaterialAndButton("legRColor7", darkerColor7_99, hatColor, legRIndex, 6);
          //RIGHT LEG COLOR 8
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[128], out hatColor);
-        applyColorToMaterialAndButton("legRColor8", darkerColor8_88, hatColor, 8, 7);
+        applyColorToMaterialAndButton("legRColor8", darkerColor8_88, hatColor, legRIndex, 7);
 
         //LEG L HUE COLOR
          //LEFT LEG COLOR 1
@@ -383,28 +382,28 @@ public partial class Manager : MonoBehaviour
         //EARS HUE COLOR
          //EARS COLOR 1
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[137], out hatColor);
-        applyColorToMaterialAndButton("earsColor1", mainColor1_DD, hatColor, 9, 0);
+        applyColorToMaterialAndButton("earsColor1", mainColor1_DD, hatColor, earsIndex, 0);
          //EARS COLOR 2
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[138], out hatColor);
-        applyColorToMaterialAndButton("earsColor2", mainColor2_CC, hatColor, 9, 1);
+        applyColorToMaterialAndButton("earsColor2", mainColor2_CC, hatColor, earsIndex, 1);
          //EARS COLOR 3
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[139], out hatColor);
-        applyColorToMaterialAndButton("earsColor3", secondColor3_BB, hatColor, 9, 2);
+        applyColorToMaterialAndButton("earsColor3", secondColor3_BB, hatColor, earsIndex, 2);
          //EARS COLOR 4
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[140], out hatColor);
-        applyColorToMaterialAndButton("earsColor4", secondColor4_AA, hatColor, 9, 3);
+        applyColorToMaterialAndButton("earsColor4", secondColor4_AA, hatColor, earsIndex, 3);
          //EARS COLOR5
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[141], out hatColor);
-        applyColorToMaterialAndButton("earsColor5", lighterColor5_FF, hatColor, 9, 4);
+        applyColorToMaterialAndButton("earsColor5", lighterColor5_FF, hatColor, earsIndex, 4);
          //EARS COLOR 6
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[142], out hatColor);
-        applyColorToMaterialAndButton("earsColor6", lighterColor6_EE, hatColor, 9, 5);
+        applyColorToMaterialAndButton("earsColor6", lighterColor6_EE, hatColor, earsIndex, 5);
          //EARS COLOR 7
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[143], out hatColor);
-        applyColorToMaterialAndButton("earsColor7", darkerColor7_99, hatColor, 9, 6);
+        applyColorToMaterialAndButton("earsColor7", darkerColor7_99, hatColor, earsIndex, 6);
          //EARS COLOR 8
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[144], out hatColor);
-        applyColorToMaterialAndButton("earsColor8", darkerColor8_88, hatColor, 9, 7);
+        applyColorToMaterialAndButton("earsColor8", darkerColor8_88, hatColor, earsIndex, 7);
 
         //NOSE HUE COLOR
          //NOSE COLOR 1
@@ -435,54 +434,54 @@ public partial class Manager : MonoBehaviour
         //HAND L HUE COLOR
          //LEFT HAND COLOR 1
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[153], out hatColor);
-        applyColorToMaterialAndButton("handLColor1", mainColor1_DD, hatColor, 6, 0);
+        applyColorToMaterialAndButton("handLColor1", mainColor1_DD, hatColor, handLIndex, 0);
          //LEFT HAND COLOR 2
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[154], out hatColor);
-        applyColorToMaterialAndButton("handLColor2", mainColor2_CC, hatColor, 6, 1);
+        applyColorToMaterialAndButton("handLColor2", mainColor2_CC, hatColor, handLIndex, 1);
          //LEFT HAND COLOR 3
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[155], out hatColor);
-        applyColorToMaterialAndButton("handLColor3", secondColor3_BB, hatColor, 6, 2);
+        applyColorToMaterialAndButton("handLColor3", secondColor3_BB, hatColor, handLIndex, 2);
          //LEFT HAND COLOR 4
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[156], out hatColor);
-        applyColorToMaterialAndButton("handLColor4", secondColor4_AA, hatColor, 6, 3);
+        applyColorToMaterialAndButton("handLColor4", secondColor4_AA, hatColor, handLIndex, 3);
          //LEFT HAND COLOR5
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[157], out hatColor);
-        applyColorToMaterialAndButton("handLColor5", lighterColor5_FF, hatColor, 6, 4);
+        applyColorToMaterialAndButton("handLColor5", lighterColor5_FF, hatColor, handLIndex, 4);
          //LEFT HAND COLOR 6
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[158], out hatColor);
-        applyColorToMaterialAndButton("handLColor6", lighterColor6_EE, hatColor, 6, 5);
+        applyColorToMaterialAndButton("handLColor6", lighterColor6_EE, hatColor, handLIndex, 5);
          //LEFT HAND COLOR 7
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[159], out hatColor);
-        applyColorToMaterialAndButton("handLColor7", darkerColor7_99, hatColor, 6, 6);
+        applyColorToMaterialAndButton("handLColor7", darkerColor7_99, hatColor, handLIndex, 6);
          //LEFT HAND COLOR 8
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[160], out hatColor);
-        applyColorToMaterialAndButton("handLColor8", darkerColor8_88, hatColor, 6, 7); 
+        applyColorToMaterialAndButton("handLColor8", darkerColor8_88, hatColor, handLIndex, 7); 
 
         //HAND R HUE COLOR
          //RIGHT HAND COLOR 1
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[161], out hatColor);
-        applyColorToMaterialAndButton("handRColor1", mainColor1_DD, hatColor, 7, 0);
+        applyColorToMaterialAndButton("handRColor1", mainColor1_DD, hatColor, handRIndex, 0);
         //RIGHT HAND COLOR 2
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[162], out hatColor);
-        applyColorToMaterialAndButton("handRColor2", mainColor2_CC, hatColor, 7, 1);
+        applyColorToMaterialAndButton("handRColor2", mainColor2_CC, hatColor, handRIndex, 1);
         //RIGHT HAND COLOR 3
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[163], out hatColor);
-        applyColorToMaterialAndButton("handRColor3", secondColor3_BB, hatColor, 7, 2);
+        applyColorToMaterialAndButton("handRColor3", secondColor3_BB, hatColor, handRIndex, 2);
         //RIGHT HAND COLOR 4
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[164], out hatColor);
-        applyColorToMaterialAndButton("handRColor4", secondColor4_AA, hatColor, 7, 3);
+        applyColorToMaterialAndButton("handRColor4", secondColor4_AA, hatColor, handRIndex, 3);
         //RIGHT HAND COLOR5
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[165], out hatColor);
-        applyColorToMaterialAndButton("handRColor5", lighterColor5_FF, hatColor, 7, 4);
+        applyColorToMaterialAndButton("handRColor5", lighterColor5_FF, hatColor, handRIndex, 4);
         //RIGHT HAND COLOR 6
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[166], out hatColor);
-        applyColorToMaterialAndButton("handRColor6", lighterColor6_EE, hatColor, 7, 5);
+        applyColorToMaterialAndButton("handRColor6", lighterColor6_EE, hatColor, handRIndex, 5);
         //RIGHT HAND COLOR 7
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[167], out hatColor);
-        applyColorToMaterialAndButton("handRColor7", darkerColor7_99, hatColor, 7, 6);
+        applyColorToMaterialAndButton("handRColor7", darkerColor7_99, hatColor, handRIndex, 6);
         //RIGHT HAND COLOR 8
         ColorUtility.TryParseHtmlString("#" + currentCharacterData[168], out hatColor);
-        applyColorToMaterialAndButton("handRColor8", darkerColor8_88, hatColor, 7, 7);
+        applyColorToMaterialAndButton("handRColor8", darkerColor8_88, hatColor, handRIndex, 7);
     }
 
     /// <summary>

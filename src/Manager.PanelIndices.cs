@@ -3,8 +3,8 @@ using UnityEngine;
 public partial class Manager : MonoBehaviour
 {
     /// <summary>
-    /// Part slots in bodyParts and colorIconPanels, the same literal indices that the rest of the
-    /// code uses for these parts.
+    /// Part slots in bodyParts and colorIconPanels, the same values as the slot constants in
+    /// Manager.cs.
     /// </summary>
     enum MAINPANEL_LABEL_INDEX
     {

@@ -61,7 +61,7 @@ public partial class Manager : MonoBehaviour
                         hatColor + i.ToString(), 
                         PlayerPrefs.GetString(hatColor + i.ToString() + "shaderColorCode"), 
                         selectedColor,                   
-                        0,                                
+                        hatIndex,                                
                         PlayerPrefs.GetInt(hatColor + i.ToString() + "Button")
                         );
 
@@ -78,7 +78,7 @@ public partial class Manager : MonoBehaviour
                         hairColor + i.ToString(),
                         PlayerPrefs.GetString(hairColor + i.ToString() + "shaderColorCode"),
                         selectedColor,                   
-                        1,                                
+                        hairIndex,                                
                         PlayerPrefs.GetInt(hairColor + i.ToString() + "Button")
                         );
 
@@ -95,7 +95,7 @@ public partial class Manager : MonoBehaviour
                         eyesColor + i.ToString(),
                         PlayerPrefs.GetString(eyesColor + i.ToString() + "shaderColorCode"),
                         selectedColor,                   
-                        2,                                
+                        eyesIndex,                                
                         PlayerPrefs.GetInt(eyesColor + i.ToString() + "Button")
                         );
 
@@ -113,7 +113,7 @@ public partial class Manager : MonoBehaviour
                         mouthColor + i.ToString(),
                         PlayerPrefs.GetString(mouthColor + i.ToString() + "shaderColorCode"),
                         selectedColor,                          
-                        3,                                      
+                        mouthIndex,                                      
                         PlayerPrefs.GetInt(mouthColor + i.ToString() + "Button")
                         );
 
@@ -131,7 +131,7 @@ public partial class Manager : MonoBehaviour
                         headColor + i.ToString(),
                         PlayerPrefs.GetString(headColor + i.ToString() + "shaderColorCode"),
                         selectedColor,                         
-                        4,                                    
+                        headIndex,                                    
                         PlayerPrefs.GetInt(headColor + i.ToString() + "Button")
                         );
 
@@ -149,7 +149,7 @@ public partial class Manager : MonoBehaviour
                         bodyColor + i.ToString(),
                         PlayerPrefs.GetString(bodyColor + i.ToString() + "shaderColorCode"),
                         selectedColor,                         
-                        5,                                     
+                        bodyIndex,                                     
                         PlayerPrefs.GetInt(bodyColor + i.ToString() + "Button")
                         );
 
@@ -201,7 +201,7 @@ public partial class Manager : MonoBehaviour
                         legRColor + i.ToString(), 
                         PlayerPrefs.GetString(legRColor + i.ToString() + "shaderColorCode"), 
                         selectedColor,                        
-                        8,                              
+                        legRIndex,                              
                         PlayerPrefs.GetInt(legRColor + i.ToString() + "Button")
                         );
 
@@ -236,7 +236,7 @@ public partial class Manager : MonoBehaviour
                         earsColor + i.ToString(),
                         PlayerPrefs.GetString(earsColor + i.ToString() + "shaderColorCode"), 
                         selectedColor,                            
-                        9,                                        
+                        earsIndex,                                        
                         PlayerPrefs.GetInt(earsColor + i.ToString() + "Button")
                         );
 
@@ -270,7 +270,7 @@ public partial class Manager : MonoBehaviour
                         handLColor + i.ToString(),
                         PlayerPrefs.GetString(handLColor + i.ToString() + "shaderColorCode"), 
                         selectedColor,                          
-                        6,                                      
+                        handLIndex,                                      
                         PlayerPrefs.GetInt(handLColor + i.ToString() + "Button")
                         );
 
@@ -287,7 +287,7 @@ public partial class Manager : MonoBehaviour
                         handRColor + i.ToString(),
                         PlayerPrefs.GetString(handRColor + i.ToString() + "shaderColorCode"),
                         selectedColor,                               
-                        7,                                      
+                        handRIndex,                                      
                         PlayerPrefs.GetInt(handRColor + i.ToString() + "Button")
                         );
 
@@ -410,7 +410,7 @@ public partial class Manager : MonoBehaviour
     /// </summary>
     public void ChangeHat(string name)                         
     {
-        bodyParts[0].GetComponent<ReskinAnimation>().spriteSheetName = name;
+        bodyParts[hatIndex].GetComponent<ReskinAnimation>().spriteSheetName = name;
         PlayerPrefs.SetString(PLAYERPREFS_KEY_HAT_PART, name);
         currentHatButtonSelectedIndex = int.Parse(name.Replace("hat", ""));
         // Marks the selected-button highlight for refresh.
@@ -421,7 +421,7 @@ public partial class Manager : MonoBehaviour
 
     public void ChangeHair(string name)                    
     {
-        bodyParts[1].GetComponent<ReskinAnimation>().spriteSheetName = name;
+        bodyParts[hairIndex].GetComponent<ReskinAnimation>().spriteSheetName = name;
         PlayerPrefs.SetString(PLAYERPREFS_KEY_HAIR_PART, name);
         currentHairButtonSelectedIndex = int.Parse(name.Replace("hair", ""));
         canUpdateSelectedButtonColor = true;
@@ -430,7 +430,7 @@ public partial class Manager : MonoBehaviour
     
     public void ChangeEyes(string name)                
     {
-        bodyParts[2].GetComponent<ReskinAnimation>().spriteSheetName = name;
+        bodyParts[eyesIndex].GetComponent<ReskinAnimation>().spriteSheetName = name;
         PlayerPrefs.SetString(PLAYERPREFS_KEY_EYES_PART, name);
         currentEyesButtonSelectedIndex = int.Parse(name.Replace("eyes", "")); 
 
@@ -444,7 +444,7 @@ public partial class Manager : MonoBehaviour
     /// </summary>
     public void ChangeFaceHair(string name)                
     {
-        bodyParts[3].GetComponent<ReskinAnimation>().spriteSheetName = name;
+        bodyParts[mouthIndex].GetComponent<ReskinAnimation>().spriteSheetName = name;
         PlayerPrefs.SetString(PLAYERPREFS_KEY_MOUTH_PART, name);
         currentMouthButtonSelectedIndex = int.Parse(name.Replace("faceHair", ""));      
         canUpdateSelectedButtonColor = true;
@@ -454,7 +454,7 @@ public partial class Manager : MonoBehaviour
 
     public void ChangeHead(string name)                    
     {
-        bodyParts[4].GetComponent<ReskinAnimation>().spriteSheetName = name;
+        bodyParts[headIndex].GetComponent<ReskinAnimation>().spriteSheetName = name;
         PlayerPrefs.SetString(PLAYERPREFS_KEY_HEAD_PART, name);
         currentHeadButtonSelectedIndex = int.Parse(name.Replace("head", ""));        
         canUpdateSelectedButtonColor = true;
@@ -464,7 +464,7 @@ public partial class Manager : MonoBehaviour
     
     public void ChangeBody(string name)                    
     {
-        bodyParts[5].GetComponent<ReskinAnimation>().spriteSheetName = name;
+        bodyParts[bodyIndex].GetComponent<ReskinAnimation>().spriteSheetName = name;
         PlayerPrefs.SetString(PLAYERPREFS_KEY_BODY_PART, name);
         currentBodyButtonSelectedIndex = int.Parse(name.Replace("body", ""));      
         canUpdateSelectedButtonColor = true;
@@ -499,7 +499,7 @@ public partial class Manager : MonoBehaviour
     
     public void ChangeLegs(string name)                    
     {
-        bodyParts[8].GetComponent<ReskinAnimation>().spriteSheetName = name;
+        bodyParts[legRIndex].GetComponent<ReskinAnimation>().spriteSheetName = name;
         PlayerPrefs.SetString(PLAYERPREFS_KEY_LEGR_PART, name);
         currentLegRButtonSelectedIndex = int.Parse(name.Replace("legR", ""));        
         canUpdateSelectedButtonColor = true;
@@ -522,7 +522,7 @@ public partial class Manager : MonoBehaviour
     /// </summary>
     public void ChangeBoots(string name)                   
     {
-        bodyParts[9].GetComponent<ReskinAnimation>().spriteSheetName = name;
+        bodyParts[earsIndex].GetComponent<ReskinAnimation>().spriteSheetName = name;
         PlayerPrefs.SetString(PLAYERPREFS_KEY_EARS_PART, name);
         currentEarsButtonSelectedIndex = int.Parse(name.Replace("boots", ""));       
         canUpdateSelectedButtonColor = true;
@@ -546,7 +546,7 @@ public partial class Manager : MonoBehaviour
     /// </summary>
     public void ChangeWeapon(string name)                  
     {
-        bodyParts[6].GetComponent<ReskinAnimation>().spriteSheetName = name;
+        bodyParts[handLIndex].GetComponent<ReskinAnimation>().spriteSheetName = name;
         PlayerPrefs.SetString(PLAYERPREFS_KEY_HANDL_PART, name);
         currentHandLButtonSelectedIndex = int.Parse(name.Replace("weapon", ""));
         canUpdateSelectedButtonColor = true;
@@ -558,7 +558,7 @@ public partial class Manager : MonoBehaviour
     /// </summary>
     public void ChangeShield(string name)               
     {
-        bodyParts[7].GetComponent<ReskinAnimation>().spriteSheetName = name;
+        bodyParts[handRIndex].GetComponent<ReskinAnimation>().spriteSheetName = name;
         PlayerPrefs.SetString(PLAYERPREFS_KEY_HANDR_PART, name);
         currentHandRButtonSelectedIndex = int.Parse(name.Replace("shield", ""));
         canUpdateSelectedButtonColor = true;

@@ -303,76 +303,75 @@ public partial class Manager : MonoBehaviour
             
             // The last two arguments are the part slot and the colour slot 0 to 7. Slot 4 is
             // always white for every part. Slots 1 to 3 are mostly darker versions of slot 0.
-            applyColorToMaterialAndButton("hatColor1", mainColor1_DD,mainColor1, 0, 0);
+            applyColorToMaterialAndButton("hatColor1", mainColor1_DD,mainColor1, hatIndex, 0);
             // Unity's Color constructor does not clamp its components, so subtracting can go below
             // zero. For example, a red of 0.05 minus 0.1 gives -0.05, and adding can go above 1.
             // Whatever applyColorToMaterialAndButton does with such values decides how they show.
-            applyColorToMaterialAndButton("hatColor2", mainColor2_CC, new Color(mainColor1.r - 0.1f, mainColor1.g- 0.1f, mainColor1.b - 0.1f, 1), 0, 1);
-            applyColorToMaterialAndButton("hatColor3", secondColor3_BB, new Color(mainColor1.r-0.2f, mainColor1.g - 0.2f, mainColor1.b - 0.2f, 1), 0, 2);
-            applyColorToMaterialAndButton("hatColor4", secondColor4_AA, new Color(mainColor2.r - 0.25f, mainColor2.g - 0.25f, mainColor2.b - 0.25f, 1), 0, 3);
-            applyColorToMaterialAndButton("hatColor5", lighterColor5_FF, Color.white, 0, 4);
-            applyColorToMaterialAndButton("hatColor6", lighterColor6_EE, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), 0, 5);
-            applyColorToMaterialAndButton("hatColor7", darkerColor7_99, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), 0, 6);
-            applyColorToMaterialAndButton("hatColor8", darkerColor8_88, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), 0, 7);
+            applyColorToMaterialAndButton("hatColor2", mainColor2_CC, new Color(mainColor1.r - 0.1f, mainColor1.g- 0.1f, mainColor1.b - 0.1f, 1), hatIndex, 1);
+            applyColorToMaterialAndButton("hatColor3", secondColor3_BB, new Color(mainColor1.r-0.2f, mainColor1.g - 0.2f, mainColor1.b - 0.2f, 1), hatIndex, 2);
+            applyColorToMaterialAndButton("hatColor4", secondColor4_AA, new Color(mainColor2.r - 0.25f, mainColor2.g - 0.25f, mainColor2.b - 0.25f, 1), hatIndex, 3);
+            applyColorToMaterialAndButton("hatColor5", lighterColor5_FF, Color.white, hatIndex, 4);
+            applyColorToMaterialAndButton("hatColor6", lighterColor6_EE, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), hatIndex, 5);
+            applyColorToMaterialAndButton("hatColor7", darkerColor7_99, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), hatIndex, 6);
+            applyColorToMaterialAndButton("hatColor8", darkerColor8_88, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), hatIndex, 7);
             
             // Hair goes darker in steps of 0.1: slot 1 is hairColor minus 0.1, slot 2 minus 0.2
             // and slot 3 minus 0.3.
-            applyColorToMaterialAndButton("hairColor1", mainColor1_DD, hairColor, 1, 0);
-            applyColorToMaterialAndButton("hairColor2", mainColor2_CC, new Color(hairColor.r - 0.1f, hairColor.g - 0.1f, hairColor.b - 0.1f, 1), 1, 1);
-            applyColorToMaterialAndButton("hairColor3", secondColor3_BB, new Color(hairColor.r - 0.2f, hairColor.g - 0.2f, hairColor.b - 0.2f, 1), 1, 2);
-            applyColorToMaterialAndButton("hairColor4", secondColor4_AA, new Color(hairColor.r - 0.3f, hairColor.g - 0.3f, hairColor.b - 0.3f, 1), 1, 3);
-            applyColorToMaterialAndButton("hairColor5", lighterColor5_FF, Color.white, 1, 4);
-            applyColorToMaterialAndButton("hairColor6", lighterColor6_EE, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), 1, 5);
-            applyColorToMaterialAndButton("hairColor7", darkerColor7_99, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), 1, 6);
-            applyColorToMaterialAndButton("hairColor8", darkerColor8_88, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), 1, 7);
+            applyColorToMaterialAndButton("hairColor1", mainColor1_DD, hairColor, hairIndex, 0);
+            applyColorToMaterialAndButton("hairColor2", mainColor2_CC, new Color(hairColor.r - 0.1f, hairColor.g - 0.1f, hairColor.b - 0.1f, 1), hairIndex, 1);
+            applyColorToMaterialAndButton("hairColor3", secondColor3_BB, new Color(hairColor.r - 0.2f, hairColor.g - 0.2f, hairColor.b - 0.2f, 1), hairIndex, 2);
+            applyColorToMaterialAndButton("hairColor4", secondColor4_AA, new Color(hairColor.r - 0.3f, hairColor.g - 0.3f, hairColor.b - 0.3f, 1), hairIndex, 3);
+            applyColorToMaterialAndButton("hairColor5", lighterColor5_FF, Color.white, hairIndex, 4);
+            applyColorToMaterialAndButton("hairColor6", lighterColor6_EE, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), hairIndex, 5);
+            applyColorToMaterialAndButton("hairColor7", darkerColor7_99, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), hairIndex, 6);
+            applyColorToMaterialAndButton("hairColor8", darkerColor8_88, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), hairIndex, 7);
             
-            applyColorToMaterialAndButton("eyesColor1", mainColor1_DD, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), 2, 0);
-            applyColorToMaterialAndButton("eyesColor2", mainColor2_CC, Color.white, 2, 1);
+            applyColorToMaterialAndButton("eyesColor1", mainColor1_DD, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), eyesIndex, 0);
+            applyColorToMaterialAndButton("eyesColor2", mainColor2_CC, Color.white, eyesIndex, 1);
             // The eye shades come from secondColor3, not from the random eye base in slot 0, so
             // eye slots 2 and 3 follow the head and body colour.
-            applyColorToMaterialAndButton("eyesColor3", secondColor3_BB, new Color(secondColor3.r- 0.2f, secondColor3.g -0.2f, secondColor3.b - 0.2f, 1f), 2, 2);
-            applyColorToMaterialAndButton("eyesColor4", secondColor4_AA, new Color(secondColor3.r - 0.3f, secondColor3.g - 0.3f, secondColor3.b - 0.3f, 1f), 2, 3);
-            applyColorToMaterialAndButton("eyesColor5", lighterColor5_FF, Color.white, 2, 4);
-            applyColorToMaterialAndButton("eyesColor6", lighterColor6_EE, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), 2, 5);
-            applyColorToMaterialAndButton("eyesColor7", darkerColor7_99, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), 2, 6);
-            applyColorToMaterialAndButton("eyesColor8", darkerColor8_88, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), 2, 7);
+            applyColorToMaterialAndButton("eyesColor3", secondColor3_BB, new Color(secondColor3.r- 0.2f, secondColor3.g -0.2f, secondColor3.b - 0.2f, 1f), eyesIndex, 2);
+            applyColorToMaterialAndButton("eyesColor4", secondColor4_AA, new Color(secondColor3.r - 0.3f, secondColor3.g - 0.3f, secondColor3.b - 0.3f, 1f), eyesIndex, 3);
+            applyColorToMaterialAndButton("eyesColor5", lighterColor5_FF, Color.white, eyesIndex, 4);
+            applyColorToMaterialAndButton("eyesColor6", lighterColor6_EE, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), eyesIndex, 5);
+            applyColorToMaterialAndButton("eyesColor7", darkerColor7_99, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), eyesIndex, 6);
+            applyColorToMaterialAndButton("eyesColor8", darkerColor8_88, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), eyesIndex, 7);
             
             // The mouth uses fixed black, white and a fixed pink in slots 0 to 2. Slot 6 copies
             // secondColor3 without change.
-            applyColorToMaterialAndButton("mouthColor1", mainColor1_DD, Color.black, 3, 0);
-            applyColorToMaterialAndButton("mouthColor2", mainColor2_CC, new Color(246/255f, 117/255f, 122/255f, 1f), 3, 1);
-            applyColorToMaterialAndButton("mouthColor3", secondColor3_BB, Color.white, 3, 2);
-            applyColorToMaterialAndButton("mouthColor4", secondColor4_AA, new Color(secondColor3.r-0.1f, secondColor3.g - 0.1f, secondColor3.b - 0.1f, 1f), 3, 3);
-            applyColorToMaterialAndButton("mouthColor5", lighterColor5_FF, Color.white, 3, 4);
-            applyColorToMaterialAndButton("mouthColor6", lighterColor6_EE, new Color(secondColor3.r, secondColor3.g, secondColor3.b, 1f), 3, 5);
-            applyColorToMaterialAndButton("mouthColor7", darkerColor7_99, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), 3, 6);
-            applyColorToMaterialAndButton("mouthColor8", darkerColor8_88, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), 3, 7);
+            applyColorToMaterialAndButton("mouthColor1", mainColor1_DD, Color.black, mouthIndex, 0);
+            applyColorToMaterialAndButton("mouthColor2", mainColor2_CC, new Color(246/255f, 117/255f, 122/255f, 1f), mouthIndex, 1);
+            applyColorToMaterialAndButton("mouthColor3", secondColor3_BB, Color.white, mouthIndex, 2);
+            applyColorToMaterialAndButton("mouthColor4", secondColor4_AA, new Color(secondColor3.r-0.1f, secondColor3.g - 0.1f, secondColor3.b - 0.1f, 1f), mouthIndex, 3);
+            applyColorToMaterialAndButton("mouthColor5", lighterColor5_FF, Color.white, mouthIndex, 4);
+            applyColorToMaterialAndButton("mouthColor6", lighterColor6_EE, new Color(secondColor3.r, secondColor3.g, secondColor3.b, 1f), mouthIndex, 5);
+            applyColorToMaterialAndButton("mouthColor7", darkerColor7_99, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), mouthIndex, 6);
+            applyColorToMaterialAndButton("mouthColor8", darkerColor8_88, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), mouthIndex, 7);
             
-            applyColorToMaterialAndButton("headColor1", mainColor1_DD, secondColor3, 4, 0);
-            applyColorToMaterialAndButton("headColor2", mainColor2_CC, new Color(secondColor3.r - 0.1f, secondColor3.g - 0.1f, secondColor3.b - 0.1f, 1f), 4, 1);
-            applyColorToMaterialAndButton("headColor3", secondColor3_BB, new Color(secondColor3.r - 0.2f, secondColor3.g - 0.2f, secondColor3.b - 0.2f, 1f), 4, 2);
-            applyColorToMaterialAndButton("headColor4", secondColor4_AA, new Color(secondColor3.r - 0.3f, secondColor3.g - 0.3f, secondColor3.b - 0.3f, 1f), 4, 3);
-            applyColorToMaterialAndButton("headColor5", lighterColor5_FF, Color.white, 4, 4);
-            applyColorToMaterialAndButton("headColor6", lighterColor6_EE, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), 4, 5);
+            applyColorToMaterialAndButton("headColor1", mainColor1_DD, secondColor3, headIndex, 0);
+            applyColorToMaterialAndButton("headColor2", mainColor2_CC, new Color(secondColor3.r - 0.1f, secondColor3.g - 0.1f, secondColor3.b - 0.1f, 1f), headIndex, 1);
+            applyColorToMaterialAndButton("headColor3", secondColor3_BB, new Color(secondColor3.r - 0.2f, secondColor3.g - 0.2f, secondColor3.b - 0.2f, 1f), headIndex, 2);
+            applyColorToMaterialAndButton("headColor4", secondColor4_AA, new Color(secondColor3.r - 0.3f, secondColor3.g - 0.3f, secondColor3.b - 0.3f, 1f), headIndex, 3);
+            applyColorToMaterialAndButton("headColor5", lighterColor5_FF, Color.white, headIndex, 4);
+            applyColorToMaterialAndButton("headColor6", lighterColor6_EE, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), headIndex, 5);
             // Slot 6 of the head is a fixed light grey of 0.9 and is not random.
-            applyColorToMaterialAndButton("headColor7", darkerColor7_99, new Color(0.9f, 0.9f, 0.9f, 1f), 4, 6);
-            applyColorToMaterialAndButton("headColor8", darkerColor8_88, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), 4, 7);
+            applyColorToMaterialAndButton("headColor7", darkerColor7_99, new Color(0.9f, 0.9f, 0.9f, 1f), headIndex, 6);
+            applyColorToMaterialAndButton("headColor8", darkerColor8_88, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), headIndex, 7);
             
             // Body slots 0 to 3 match head slots 0 to 3 exactly, since both start from
             // secondColor3 with the same 0.1 steps, so skin stays the same colour across both
             // parts.
-            applyColorToMaterialAndButton("bodyColor1", mainColor1_DD, secondColor3, 5, 0);
-            applyColorToMaterialAndButton("bodyColor2", mainColor2_CC, new Color(secondColor3.r - 0.1f, secondColor3.g - 0.1f, secondColor3.b - 0.1f, 1f), 5, 1);
-            applyColorToMaterialAndButton("bodyColor3", secondColor3_BB, new Color(secondColor3.r - 0.2f, secondColor3.g - 0.2f, secondColor3.b - 0.2f, 1f), 5, 2);
-            applyColorToMaterialAndButton("bodyColor4", secondColor4_AA, new Color(secondColor3.r - 0.3f, secondColor3.g - 0.3f, secondColor3.b - 0.3f, 1f), 5, 3);
-            applyColorToMaterialAndButton("bodyColor5", lighterColor5_FF, Color.white, 5, 4);
-            applyColorToMaterialAndButton("bodyColor6", lighterColor6_EE, new Color(1f, 0f, 68/255f, 1f), 5, 5);
-            applyColorToMaterialAndButton("bodyColor7", darkerColor7_99, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), 5, 6);
-            applyColorToMaterialAndButton("bodyColor8", darkerColor8_88, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), 5, 7);
+            applyColorToMaterialAndButton("bodyColor1", mainColor1_DD, secondColor3, bodyIndex, 0);
+            applyColorToMaterialAndButton("bodyColor2", mainColor2_CC, new Color(secondColor3.r - 0.1f, secondColor3.g - 0.1f, secondColor3.b - 0.1f, 1f), bodyIndex, 1);
+            applyColorToMaterialAndButton("bodyColor3", secondColor3_BB, new Color(secondColor3.r - 0.2f, secondColor3.g - 0.2f, secondColor3.b - 0.2f, 1f), bodyIndex, 2);
+            applyColorToMaterialAndButton("bodyColor4", secondColor4_AA, new Color(secondColor3.r - 0.3f, secondColor3.g - 0.3f, secondColor3.b - 0.3f, 1f), bodyIndex, 3);
+            applyColorToMaterialAndButton("bodyColor5", lighterColor5_FF, Color.white, bodyIndex, 4);
+            applyColorToMaterialAndButton("bodyColor6", lighterColor6_EE, new Color(1f, 0f, 68/255f, 1f), bodyIndex, 5);
+            applyColorToMaterialAndButton("bodyColor7", darkerColor7_99, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), bodyIndex, 6);
+            applyColorToMaterialAndButton("bodyColor8", darkerColor8_88, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), bodyIndex, 7);
             
-            // wingsIndex, tailIndex, legLIndex and noseIndex are used as part slots here, next to
-            // literal slots 0 to 9. Their values must not clash with the literal slots, or two
-            // parts will write the same colour slots.
+            // The slot constants must not clash with each other, or two parts will write the same
+            // colour slots.
             applyColorToMaterialAndButton("wingsColor1", mainColor1_DD, secondColor4, wingsIndex, 0);
             applyColorToMaterialAndButton("wingsColor2", mainColor2_CC, new Color(secondColor4.r-0.2f, secondColor4.g - 0.2f, secondColor4.b - 0.2f, 1f), wingsIndex, 1);
             applyColorToMaterialAndButton("wingsColor3", secondColor3_BB, new Color(0.35f, 0.41f, 0.53f, 1), wingsIndex, 2);
@@ -396,14 +395,14 @@ public partial class Manager : MonoBehaviour
             // Legs use secondColor3 for slots 0 and 1 and lighterColor6 for slots 2, 3 and 5.
             // Slots 3 and 5 are brightened by 0.1 and 0.2. The left leg repeats these exact
             // values, so the two legs always match.
-            applyColorToMaterialAndButton("legRColor1", mainColor1_DD, secondColor3, 8, 0);
-            applyColorToMaterialAndButton("legRColor2", mainColor2_CC, new Color(secondColor3.r - 0.1f, secondColor3.g - 0.1f, secondColor3.b - 0.1f, 1f), 8, 1);
-            applyColorToMaterialAndButton("legRColor3", secondColor3_BB, lighterColor6, 8, 2);
-            applyColorToMaterialAndButton("legRColor4", secondColor4_AA, new Color(lighterColor6.r + 0.1f, lighterColor6.g+0.1f, lighterColor6.b+0.1f, 1f), 8, 3);
-            applyColorToMaterialAndButton("legRColor5", lighterColor5_FF, Color.white, 8, 4);
-            applyColorToMaterialAndButton("legRColor6", lighterColor6_EE, new Color(lighterColor6.r+0.2f, lighterColor6.g+0.2f, lighterColor6.b+0.2f, 1f), 8, 5);
-            applyColorToMaterialAndButton("legRColor7", darkerColor7_99, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), 8, 6);
-            applyColorToMaterialAndButton("legRColor8", darkerColor8_88, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), 8, 7);
+            applyColorToMaterialAndButton("legRColor1", mainColor1_DD, secondColor3, legRIndex, 0);
+            applyColorToMaterialAndButton("legRColor2", mainColor2_CC, new Color(secondColor3.r - 0.1f, secondColor3.g - 0.1f, secondColor3.b - 0.1f, 1f), legRIndex, 1);
+            applyColorToMaterialAndButton("legRColor3", secondColor3_BB, lighterColor6, legRIndex, 2);
+            applyColorToMaterialAndButton("legRColor4", secondColor4_AA, new Color(lighterColor6.r + 0.1f, lighterColor6.g+0.1f, lighterColor6.b+0.1f, 1f), legRIndex, 3);
+            applyColorToMaterialAndButton("legRColor5", lighterColor5_FF, Color.white, legRIndex, 4);
+            applyColorToMaterialAndButton("legRColor6", lighterColor6_EE, new Color(lighterColor6.r+0.2f, lighterColor6.g+0.2f, lighterColor6.b+0.2f, 1f), legRIndex, 5);
+            applyColorToMaterialAndButton("legRColor7", darkerColor7_99, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), legRIndex, 6);
+            applyColorToMaterialAndButton("legRColor8", darkerColor8_88, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), legRIndex, 7);
             
             applyColorToMaterialAndButton("legLColor1", mainColor1_DD, secondColor3, legLIndex, 0);
             applyColorToMaterialAndButton("legLColor2", mainColor2_CC, new Color(secondColor3.r-0.1f, secondColor3.g - 0.1f, secondColor3.b - 0.1f, 1f), legLIndex, 1);
@@ -415,14 +414,14 @@ public partial class Manager : MonoBehaviour
             applyColorToMaterialAndButton("legLColor8", darkerColor8_88, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), legLIndex, 7);
             
             //Earsis boots 9 index
-            applyColorToMaterialAndButton("earsColor1", mainColor1_DD, secondColor3, 9, 0);
-            applyColorToMaterialAndButton("earsColor2", mainColor2_CC, new Color(secondColor3.r-0.2f, secondColor3.g-0.2f, secondColor3.b-0.2f, 1f), 9, 1);
-            applyColorToMaterialAndButton("earsColor3", secondColor3_BB, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), 9, 2);
-            applyColorToMaterialAndButton("earsColor4", secondColor4_AA, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), 9, 3);
-            applyColorToMaterialAndButton("earsColor5", lighterColor5_FF, Color.white, 9, 4);
-            applyColorToMaterialAndButton("earsColor6", lighterColor6_EE, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), 9, 5);
-            applyColorToMaterialAndButton("earsColor7", darkerColor7_99, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), 9, 6);
-            applyColorToMaterialAndButton("earsColor8", darkerColor8_88, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), 9, 7);
+            applyColorToMaterialAndButton("earsColor1", mainColor1_DD, secondColor3, earsIndex, 0);
+            applyColorToMaterialAndButton("earsColor2", mainColor2_CC, new Color(secondColor3.r-0.2f, secondColor3.g-0.2f, secondColor3.b-0.2f, 1f), earsIndex, 1);
+            applyColorToMaterialAndButton("earsColor3", secondColor3_BB, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), earsIndex, 2);
+            applyColorToMaterialAndButton("earsColor4", secondColor4_AA, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), earsIndex, 3);
+            applyColorToMaterialAndButton("earsColor5", lighterColor5_FF, Color.white, earsIndex, 4);
+            applyColorToMaterialAndButton("earsColor6", lighterColor6_EE, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), earsIndex, 5);
+            applyColorToMaterialAndButton("earsColor7", darkerColor7_99, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), earsIndex, 6);
+            applyColorToMaterialAndButton("earsColor8", darkerColor8_88, new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), 1f), earsIndex, 7);
             
             // Nose slot 1 is darker than slot 2: it is minus 0.3 where slot 2 is minus 0.2.
             applyColorToMaterialAndButton("noseColor1", mainColor1_DD, lighterColor5, noseIndex, 0);
@@ -436,23 +435,23 @@ public partial class Manager : MonoBehaviour
             // Part slots 6 and 7 are the two hands. Both use the same fixed blue-grey in slot 5
             // and the same secondColor3 shades in slots 2, 3, 6 and 7. The right hand is brighter
             // in slots 0 and 1, where it adds 0.15 and 0.05 instead of subtracting.
-            applyColorToMaterialAndButton("handLColor1", mainColor1_DD, new Color(secondColor3.r-0.08f, secondColor3.g - 0.08f, secondColor3.b - 0.08f, 1f), 6, 0);
-            applyColorToMaterialAndButton("handLColor2", mainColor2_CC, new Color(secondColor3.r - 0.15f, secondColor3.g - 0.15f, secondColor3.b - 0.15f, 1f), 6, 1);
-            applyColorToMaterialAndButton("handLColor3", secondColor3_BB, new Color(secondColor3.r - 0.25f, secondColor3.g - 0.25f, secondColor3.b - 0.25f, 1f), 6, 2);
-            applyColorToMaterialAndButton("handLColor4", secondColor4_AA, new Color(secondColor3.r - 0.35f, secondColor3.g - 0.35f, secondColor3.b - 0.35f, 1f), 6, 3);
-            applyColorToMaterialAndButton("handLColor5", lighterColor5_FF, Color.white, 6, 4);
-            applyColorToMaterialAndButton("handLColor6", lighterColor6_EE, new Color(139/255f, 155/255f, 180/255f, 1f), 6, 5);
-            applyColorToMaterialAndButton("handLColor7", darkerColor7_99, new Color(secondColor3.r-0.35f, secondColor3.g - 0.35f, secondColor3.b - 0.35f, 1f), 6, 6);
-            applyColorToMaterialAndButton("handLColor8", darkerColor8_88, new Color(secondColor3.r-0.15f, secondColor3.g - 0.15f, secondColor3.b - 0.15f, 1f), 6, 7);
+            applyColorToMaterialAndButton("handLColor1", mainColor1_DD, new Color(secondColor3.r-0.08f, secondColor3.g - 0.08f, secondColor3.b - 0.08f, 1f), handLIndex, 0);
+            applyColorToMaterialAndButton("handLColor2", mainColor2_CC, new Color(secondColor3.r - 0.15f, secondColor3.g - 0.15f, secondColor3.b - 0.15f, 1f), handLIndex, 1);
+            applyColorToMaterialAndButton("handLColor3", secondColor3_BB, new Color(secondColor3.r - 0.25f, secondColor3.g - 0.25f, secondColor3.b - 0.25f, 1f), handLIndex, 2);
+            applyColorToMaterialAndButton("handLColor4", secondColor4_AA, new Color(secondColor3.r - 0.35f, secondColor3.g - 0.35f, secondColor3.b - 0.35f, 1f), handLIndex, 3);
+            applyColorToMaterialAndButton("handLColor5", lighterColor5_FF, Color.white, handLIndex, 4);
+            applyColorToMaterialAndButton("handLColor6", lighterColor6_EE, new Color(139/255f, 155/255f, 180/255f, 1f), handLIndex, 5);
+            applyColorToMaterialAndButton("handLColor7", darkerColor7_99, new Color(secondColor3.r-0.35f, secondColor3.g - 0.35f, secondColor3.b - 0.35f, 1f), handLIndex, 6);
+            applyColorToMaterialAndButton("handLColor8", darkerColor8_88, new Color(secondColor3.r-0.15f, secondColor3.g - 0.15f, secondColor3.b - 0.15f, 1f), handLIndex, 7);
             
-            applyColorToMaterialAndButton("handRColor1", mainColor1_DD, new Color(secondColor3.r + 0.15f, secondColor3.g + 0.15f, secondColor3.b + 0.15f, 1f), 7, 0);
-            applyColorToMaterialAndButton("handRColor2", mainColor2_CC, new Color(secondColor3.r + 0.05f, secondColor3.g + 0.05f, secondColor3.b + 0.05f, 1), 7, 1);
-            applyColorToMaterialAndButton("handRColor3", secondColor3_BB, new Color(secondColor3.r - 0.25f, secondColor3.g - 0.25f, secondColor3.b - 0.25f, 1), 7, 2);
-            applyColorToMaterialAndButton("handRColor4", secondColor4_AA, new Color(secondColor3.r - 0.35f, secondColor3.g - 0.35f, secondColor3.b - 0.35f, 1), 7, 3);
-            applyColorToMaterialAndButton("handRColor5", lighterColor5_FF, Color.white, 7, 4);
-            applyColorToMaterialAndButton("handRColor6", lighterColor6_EE, new Color(139/255f, 155/255f, 180f/255, 1), 7, 5);
-            applyColorToMaterialAndButton("handRColor7", darkerColor7_99, new Color(secondColor3.r-0.35f, secondColor3.g - 0.35f, secondColor3.b - 0.35f, 1), 7, 6);
-            applyColorToMaterialAndButton("handRColor8", darkerColor8_88, new Color(secondColor3.r-0.15f, secondColor3.g - 0.15f, secondColor3.b - 0.15f, 1), 7, 7);
+            applyColorToMaterialAndButton("handRColor1", mainColor1_DD, new Color(secondColor3.r + 0.15f, secondColor3.g + 0.15f, secondColor3.b + 0.15f, 1f), handRIndex, 0);
+            applyColorToMaterialAndButton("handRColor2", mainColor2_CC, new Color(secondColor3.r + 0.05f, secondColor3.g + 0.05f, secondColor3.b + 0.05f, 1), handRIndex, 1);
+            applyColorToMaterialAndButton("handRColor3", secondColor3_BB, new Color(secondColor3.r - 0.25f, secondColor3.g - 0.25f, secondColor3.b - 0.25f, 1), handRIndex, 2);
+            applyColorToMaterialAndButton("handRColor4", secondColor4_AA, new Color(secondColor3.r - 0.35f, secondColor3.g - 0.35f, secondColor3.b - 0.35f, 1), handRIndex, 3);
+            applyColorToMaterialAndButton("handRColor5", lighterColor5_FF, Color.white, handRIndex, 4);
+            applyColorToMaterialAndButton("handRColor6", lighterColor6_EE, new Color(139/255f, 155/255f, 180f/255, 1), handRIndex, 5);
+            applyColorToMaterialAndButton("handRColor7", darkerColor7_99, new Color(secondColor3.r-0.35f, secondColor3.g - 0.35f, secondColor3.b - 0.35f, 1), handRIndex, 6);
+            applyColorToMaterialAndButton("handRColor8", darkerColor8_88, new Color(secondColor3.r-0.15f, secondColor3.g - 0.15f, secondColor3.b - 0.15f, 1), handRIndex, 7);
 
         }
       

@@ -18,37 +18,36 @@ public partial class Manager : MonoBehaviour
     /// </summary>
     public void ChangeLayerOrder(string bodyPartLayer)
     {
-        // Most parts use fixed slots in bodyParts: hat 0, hair 1, eyes 2, mouth 3, head 4, body 5,
-        // handL 6, handR 7, legR 8, ears 9. Wings, tail, legL and nose use index fields instead.
-        // Reordering bodyParts means updating both the literals and those fields.
+        // Each part's slot in bodyParts is its slot constant, so reordering bodyParts means
+        // updating those constants.
         if (bodyPartLayer == "hat" && hatLayer.text != "")
         {
-            bodyParts[0].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(hatLayer.text);
+            bodyParts[hatIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(hatLayer.text);
             PlayerPrefs.SetInt("hatLayer", int.Parse(hatLayer.text));
         }
         if (bodyPartLayer == "hair" && hairLayer.text != "")
         {
-            bodyParts[1].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(hairLayer.text);
+            bodyParts[hairIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(hairLayer.text);
             PlayerPrefs.SetInt("hairLayer", int.Parse(hairLayer.text));
         }
         if (bodyPartLayer == "eyes" && eyesLayer.text != "")
         {
-            bodyParts[2].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(eyesLayer.text);
+            bodyParts[eyesIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(eyesLayer.text);
             PlayerPrefs.SetInt("eyesLayer", int.Parse(eyesLayer.text));
         }
         if (bodyPartLayer == "mouth" && mouthLayer.text != "")
         {
-            bodyParts[3].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(mouthLayer.text);
+            bodyParts[mouthIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(mouthLayer.text);
             PlayerPrefs.SetInt("mouthLayer", int.Parse(mouthLayer.text));
         }
         if (bodyPartLayer == "head" && headLayer.text != "")
         {
-            bodyParts[4].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(headLayer.text);
+            bodyParts[headIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(headLayer.text);
             PlayerPrefs.SetInt("headLayer", int.Parse(headLayer.text));
         }
         if (bodyPartLayer == "body" && bodyLayer.text != "")
         {
-            bodyParts[5].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(bodyLayer.text);
+            bodyParts[bodyIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(bodyLayer.text);
             PlayerPrefs.SetInt("bodyLayer", int.Parse(bodyLayer.text));
         }
         if (bodyPartLayer == "wings" && wingsLayerInput.text != "")
@@ -63,7 +62,7 @@ public partial class Manager : MonoBehaviour
         }
         if (bodyPartLayer == "legR" && legRLayer.text != "")
         {
-            bodyParts[8].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(legRLayer.text);
+            bodyParts[legRIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(legRLayer.text);
             PlayerPrefs.SetInt("legRLayer", int.Parse(legRLayer.text));
         }
         if (bodyPartLayer == "legL" && legLLayer.text != "")
@@ -73,7 +72,7 @@ public partial class Manager : MonoBehaviour
         }
         if (bodyPartLayer == "ears" && earsLayer.text != "")
         {
-            bodyParts[9].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(earsLayer.text);
+            bodyParts[earsIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(earsLayer.text);
             PlayerPrefs.SetInt("earsLayer", int.Parse(earsLayer.text));
         }
         if (bodyPartLayer == "nose" && noseLayer.text != "")
@@ -83,12 +82,12 @@ public partial class Manager : MonoBehaviour
         }
         if (bodyPartLayer == "handL" && handLLayerInput.text != "")
         {
-            bodyParts[6].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(handLLayerInput.text);
+            bodyParts[handLIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(handLLayerInput.text);
             PlayerPrefs.SetInt("handLLayer", int.Parse(handLLayerInput.text));
         }
         if (bodyPartLayer == "handR" && handRLayerInput.text != "")
         {
-            bodyParts[7].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(handRLayerInput.text);
+            bodyParts[handRIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(handRLayerInput.text);
             PlayerPrefs.SetInt("handRLayer", int.Parse(handRLayerInput.text));
         }
     }

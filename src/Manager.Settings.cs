@@ -30,18 +30,18 @@ public partial class Manager : MonoBehaviour
         extporCharacterNameInputfield.text = screenshotCreatorScript.animationName;
 
         // Each tab index must match the child index of the same part on the character and in
-        // bodyParts. The named indices (nose, left leg, wings, tail) keep that same rule.
-        hatBodypartButtons = tabs[0].GetComponentsInChildren<Button>();
-        hairBodypartButtons = tabs[1].GetComponentsInChildren<Button>();
-        eyesBodypartButtons = tabs[2].GetComponentsInChildren<Button>();
-        mouthBodypartButtons = tabs[3].GetComponentsInChildren<Button>();
+        // bodyParts; the slot constants give all three.
+        hatBodypartButtons = tabs[hatIndex].GetComponentsInChildren<Button>();
+        hairBodypartButtons = tabs[hairIndex].GetComponentsInChildren<Button>();
+        eyesBodypartButtons = tabs[eyesIndex].GetComponentsInChildren<Button>();
+        mouthBodypartButtons = tabs[mouthIndex].GetComponentsInChildren<Button>();
         noseBodypartButtons = tabs[noseIndex].GetComponentsInChildren<Button>();
-        earsBodypartButtons = tabs[9].GetComponentsInChildren<Button>();
-        headBodypartButtons = tabs[4].GetComponentsInChildren<Button>();
-        bodyBodypartButtons = tabs[5].GetComponentsInChildren<Button>();
-        handRBodypartButtons = tabs[7].GetComponentsInChildren<Button>();
-        handLBodypartButtons = tabs[6].GetComponentsInChildren<Button>();
-        legRBodypartButtons = tabs[8].GetComponentsInChildren<Button>();
+        earsBodypartButtons = tabs[earsIndex].GetComponentsInChildren<Button>();
+        headBodypartButtons = tabs[headIndex].GetComponentsInChildren<Button>();
+        bodyBodypartButtons = tabs[bodyIndex].GetComponentsInChildren<Button>();
+        handRBodypartButtons = tabs[handRIndex].GetComponentsInChildren<Button>();
+        handLBodypartButtons = tabs[handLIndex].GetComponentsInChildren<Button>();
+        legRBodypartButtons = tabs[legRIndex].GetComponentsInChildren<Button>();
         legLBodypartButtons = tabs[legLIndex].GetComponentsInChildren<Button>();
         wingsBodypartButtons = tabs[wingsIndex].GetComponentsInChildren<Button>();
         tailBodypartButtons = tabs[tailIndex].GetComponentsInChildren<Button>();
@@ -115,20 +115,20 @@ public partial class Manager : MonoBehaviour
 
         // Child order on the character is fixed. The index of each part here must agree with tabs
         // and bodyParts.
-        hatTransform = character.transform.GetChild(0);
-        hairTransform = character.transform.GetChild(1);
-        eyesTransform = character.transform.GetChild(2);
-        mouthTransform = character.transform.GetChild(3);
-        headTransform = character.transform.GetChild(4);
-        bodyTransform = character.transform.GetChild(5);
+        hatTransform = character.transform.GetChild(hatIndex);
+        hairTransform = character.transform.GetChild(hairIndex);
+        eyesTransform = character.transform.GetChild(eyesIndex);
+        mouthTransform = character.transform.GetChild(mouthIndex);
+        headTransform = character.transform.GetChild(headIndex);
+        bodyTransform = character.transform.GetChild(bodyIndex);
         wingsTransform = character.transform.GetChild(wingsIndex);
         tailTransform = character.transform.GetChild(tailIndex);
-        legRTransform = character.transform.GetChild(8);
+        legRTransform = character.transform.GetChild(legRIndex);
         legLTransform = character.transform.GetChild(legLIndex);
-        earsTransform = character.transform.GetChild(9);
+        earsTransform = character.transform.GetChild(earsIndex);
         noseTransform = character.transform.GetChild(noseIndex);
-        handLTransform = character.transform.GetChild(6);
-        handRTransform = character.transform.GetChild(7);
+        handLTransform = character.transform.GetChild(handLIndex);
+        handRTransform = character.transform.GetChild(handRIndex);
 
         // X and Y are restored separately, so a key that exists alone still applies and the other
         // axis stays where it was. Assigning a Vector2 to position sets z to 0. The values are
@@ -333,67 +333,67 @@ public partial class Manager : MonoBehaviour
         // the order in effect. A missing key uses the part's default layer.
         if (PlayerPrefs.HasKey("hatLayer"))
         {
-            bodyParts[0].GetComponent<SpriteRenderer>().sortingOrder = PlayerPrefs.GetInt("hatLayer");
+            bodyParts[hatIndex].GetComponent<SpriteRenderer>().sortingOrder = PlayerPrefs.GetInt("hatLayer");
             hatLayer.text = PlayerPrefs.GetInt("hatLayer").ToString();
         }
         else
         {
-            bodyParts[0].GetComponent<SpriteRenderer>().sortingOrder = defaultHatLayer;
+            bodyParts[hatIndex].GetComponent<SpriteRenderer>().sortingOrder = defaultHatLayer;
             hatLayer.text = defaultHatLayer.ToString();
         }
 
         if (PlayerPrefs.HasKey("hairLayer"))
         {
-            bodyParts[1].GetComponent<SpriteRenderer>().sortingOrder = PlayerPrefs.GetInt("hairLayer");
+            bodyParts[hairIndex].GetComponent<SpriteRenderer>().sortingOrder = PlayerPrefs.GetInt("hairLayer");
             hairLayer.text = PlayerPrefs.GetInt("hairLayer").ToString();
         }
         else
         {
-            bodyParts[1].GetComponent<SpriteRenderer>().sortingOrder = defaultHairLayer;
+            bodyParts[hairIndex].GetComponent<SpriteRenderer>().sortingOrder = defaultHairLayer;
             hairLayer.text = defaultHairLayer.ToString();
         }
 
         if (PlayerPrefs.HasKey("eyesLayer"))
         {
-            bodyParts[2].GetComponent<SpriteRenderer>().sortingOrder = PlayerPrefs.GetInt("eyesLayer");
+            bodyParts[eyesIndex].GetComponent<SpriteRenderer>().sortingOrder = PlayerPrefs.GetInt("eyesLayer");
             eyesLayer.text = PlayerPrefs.GetInt("eyesLayer").ToString();
         }
         else
         {
-            bodyParts[2].GetComponent<SpriteRenderer>().sortingOrder = defaultEyesLayer;
+            bodyParts[eyesIndex].GetComponent<SpriteRenderer>().sortingOrder = defaultEyesLayer;
             eyesLayer.text = defaultEyesLayer.ToString();
         }
 
         if (PlayerPrefs.HasKey("mouthLayer"))
         {
-            bodyParts[3].GetComponent<SpriteRenderer>().sortingOrder = PlayerPrefs.GetInt("mouthLayer");
+            bodyParts[mouthIndex].GetComponent<SpriteRenderer>().sortingOrder = PlayerPrefs.GetInt("mouthLayer");
             mouthLayer.text = PlayerPrefs.GetInt("mouthLayer").ToString();
         }
         else
         {
-            bodyParts[3].GetComponent<SpriteRenderer>().sortingOrder = defaultMouthLayer;
+            bodyParts[mouthIndex].GetComponent<SpriteRenderer>().sortingOrder = defaultMouthLayer;
             mouthLayer.text = defaultMouthLayer.ToString();
         }   
         
         if (PlayerPrefs.HasKey("headLayer"))
         {
-            bodyParts[4].GetComponent<SpriteRenderer>().sortingOrder = PlayerPrefs.GetInt("headLayer");
+            bodyParts[headIndex].GetComponent<SpriteRenderer>().sortingOrder = PlayerPrefs.GetInt("headLayer");
             headLayer.text = PlayerPrefs.GetInt("headLayer").ToString();
         }
         else
         {
-            bodyParts[4].GetComponent<SpriteRenderer>().sortingOrder = defaultHeadLayer;
+            bodyParts[headIndex].GetComponent<SpriteRenderer>().sortingOrder = defaultHeadLayer;
             headLayer.text = defaultHeadLayer.ToString();
         }
 
         if (PlayerPrefs.HasKey("bodyLayer"))
         {
-            bodyParts[5].GetComponent<SpriteRenderer>().sortingOrder = PlayerPrefs.GetInt("bodyLayer");
+            bodyParts[bodyIndex].GetComponent<SpriteRenderer>().sortingOrder = PlayerPrefs.GetInt("bodyLayer");
             bodyLayer.text = PlayerPrefs.GetInt("bodyLayer").ToString();
         }
         else
         {
-            bodyParts[5].GetComponent<SpriteRenderer>().sortingOrder = defaultBodyLayer;
+            bodyParts[bodyIndex].GetComponent<SpriteRenderer>().sortingOrder = defaultBodyLayer;
             bodyLayer.text = defaultBodyLayer.ToString();
         }
 
@@ -421,12 +421,12 @@ public partial class Manager : MonoBehaviour
 
         if (PlayerPrefs.HasKey("legRLayer"))
         {
-            bodyParts[8].GetComponent<SpriteRenderer>().sortingOrder = PlayerPrefs.GetInt("legRLayer");
+            bodyParts[legRIndex].GetComponent<SpriteRenderer>().sortingOrder = PlayerPrefs.GetInt("legRLayer");
             legRLayer.text = PlayerPrefs.GetInt("legRLayer").ToString();
         }
         else
         {
-            bodyParts[8].GetComponent<SpriteRenderer>().sortingOrder = defaultLegRLayer;
+            bodyParts[legRIndex].GetComponent<SpriteRenderer>().sortingOrder = defaultLegRLayer;
             legRLayer.text = defaultLegRLayer.ToString();
         }
 
@@ -442,12 +442,12 @@ public partial class Manager : MonoBehaviour
         }
         if (PlayerPrefs.HasKey("earsLayer"))
         {
-            bodyParts[9].GetComponent<SpriteRenderer>().sortingOrder = PlayerPrefs.GetInt("earsLayer");
+            bodyParts[earsIndex].GetComponent<SpriteRenderer>().sortingOrder = PlayerPrefs.GetInt("earsLayer");
             earsLayer.text = PlayerPrefs.GetInt("earsLayer").ToString();
         }
         else
         {
-            bodyParts[9].GetComponent<SpriteRenderer>().sortingOrder = defaultEarsLayer;
+            bodyParts[earsIndex].GetComponent<SpriteRenderer>().sortingOrder = defaultEarsLayer;
             earsLayer.text = defaultEarsLayer.ToString();
         }
 
@@ -464,23 +464,23 @@ public partial class Manager : MonoBehaviour
         
         if (PlayerPrefs.HasKey("handLLayer"))
         {
-            bodyParts[6].GetComponent<SpriteRenderer>().sortingOrder = PlayerPrefs.GetInt("handLLayer");
+            bodyParts[handLIndex].GetComponent<SpriteRenderer>().sortingOrder = PlayerPrefs.GetInt("handLLayer");
             handLLayerInput.text = PlayerPrefs.GetInt("handLLayer").ToString();
         }
         else
         {
-            bodyParts[6].GetComponent<SpriteRenderer>().sortingOrder = defaultHandLLayer;
+            bodyParts[handLIndex].GetComponent<SpriteRenderer>().sortingOrder = defaultHandLLayer;
             handLLayerInput.text = defaultHandLLayer.ToString();
         }
 
         if (PlayerPrefs.HasKey("handRLayer"))
         {
-            bodyParts[7].GetComponent<SpriteRenderer>().sortingOrder = PlayerPrefs.GetInt("handRLayer");
+            bodyParts[handRIndex].GetComponent<SpriteRenderer>().sortingOrder = PlayerPrefs.GetInt("handRLayer");
             handRLayerInput.text = PlayerPrefs.GetInt("handRLayer").ToString();
         }
         else
         {
-            bodyParts[7].GetComponent<SpriteRenderer>().sortingOrder = defaultHandRLayer;
+            bodyParts[handRIndex].GetComponent<SpriteRenderer>().sortingOrder = defaultHandRLayer;
             handRLayerInput.text = defaultHandRLayer.ToString();
         }
 
@@ -638,7 +638,7 @@ public partial class Manager : MonoBehaviour
         }
         else
         {
-            ActiveCurrentTab(0);
+            ActiveCurrentTab(hatIndex);
         }
     }
 
@@ -707,20 +707,20 @@ public partial class Manager : MonoBehaviour
     /// </summary>
     public void ResetLayerOrder()
     {
-        bodyParts[0].GetComponent<SpriteRenderer>().sortingOrder = defaultHatLayer;
-        bodyParts[1].GetComponent<SpriteRenderer>().sortingOrder = defaultHairLayer;
-        bodyParts[2].GetComponent<SpriteRenderer>().sortingOrder = defaultEyesLayer;
-        bodyParts[3].GetComponent<SpriteRenderer>().sortingOrder = defaultMouthLayer;
-        bodyParts[4].GetComponent<SpriteRenderer>().sortingOrder = defaultHeadLayer;
-        bodyParts[5].GetComponent<SpriteRenderer>().sortingOrder = defaultBodyLayer;
+        bodyParts[hatIndex].GetComponent<SpriteRenderer>().sortingOrder = defaultHatLayer;
+        bodyParts[hairIndex].GetComponent<SpriteRenderer>().sortingOrder = defaultHairLayer;
+        bodyParts[eyesIndex].GetComponent<SpriteRenderer>().sortingOrder = defaultEyesLayer;
+        bodyParts[mouthIndex].GetComponent<SpriteRenderer>().sortingOrder = defaultMouthLayer;
+        bodyParts[headIndex].GetComponent<SpriteRenderer>().sortingOrder = defaultHeadLayer;
+        bodyParts[bodyIndex].GetComponent<SpriteRenderer>().sortingOrder = defaultBodyLayer;
         bodyParts[wingsIndex].GetComponent<SpriteRenderer>().sortingOrder = defaultWingsLayer;
         bodyParts[tailIndex].GetComponent<SpriteRenderer>().sortingOrder = defaultTailLayer;
-        bodyParts[8].GetComponent<SpriteRenderer>().sortingOrder = defaultLegRLayer;
+        bodyParts[legRIndex].GetComponent<SpriteRenderer>().sortingOrder = defaultLegRLayer;
         bodyParts[legLIndex].GetComponent<SpriteRenderer>().sortingOrder = defaultLegLLayer;
-        bodyParts[9].GetComponent<SpriteRenderer>().sortingOrder = defaultEarsLayer;
+        bodyParts[earsIndex].GetComponent<SpriteRenderer>().sortingOrder = defaultEarsLayer;
         bodyParts[noseIndex].GetComponent<SpriteRenderer>().sortingOrder = defaultNoseLayer;
-        bodyParts[6].GetComponent<SpriteRenderer>().sortingOrder = defaultHandLLayer;
-        bodyParts[7].GetComponent<SpriteRenderer>().sortingOrder = defaultHandRLayer;
+        bodyParts[handLIndex].GetComponent<SpriteRenderer>().sortingOrder = defaultHandLLayer;
+        bodyParts[handRIndex].GetComponent<SpriteRenderer>().sortingOrder = defaultHandRLayer;
         hatLayer.text = defaultHatLayer.ToString();
         hairLayer.text = defaultHairLayer.ToString();
         eyesLayer.text = defaultEyesLayer.ToString();

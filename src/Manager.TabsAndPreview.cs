@@ -54,8 +54,8 @@ public partial class Manager : MonoBehaviour
 
     /// <summary>
     /// Hides every tab and color panel, then shows only the chosen one and makes it the current
-    /// edit target. Each branch compares against a literal or a named index field, so two of these
-    /// must not hold the same value or both branches run and the later one wins.
+    /// edit target. Each branch compares against a slot constant, so two of these must not hold
+    /// the same value or both branches run and the later one wins.
     /// </summary>
     public void ActiveCurrentTab(int tabIndex)
     {
@@ -81,77 +81,77 @@ public partial class Manager : MonoBehaviour
             StartCoroutine(FlashColorEffect(tabIndex));
         }
 
-        if (tabIndex == 0)
+        if (tabIndex == hatIndex)
         {
             currentTab = tabIndex;
             currentBodyPartSelected = HORN_NAME;
             EnableColorPicker("hat");
             bodyPartNameUI.text = currentBodyPartSelected;
 
-            colorIconPanels[0].SetActive(true);
+            colorIconPanels[hatIndex].SetActive(true);
             // Turning on the first toggle of the panel makes its first color slot the selected one
             // each time a tab opens.
-            colorIconPanels[0].transform.GetChild(0).GetComponent<Toggle>().isOn = true;
+            colorIconPanels[hatIndex].transform.GetChild(0).GetComponent<Toggle>().isOn = true;
 
             SetMaterialShaderColor("hatColor1");
         }
-        if (tabIndex == 1)
+        if (tabIndex == hairIndex)
         {
             currentTab = tabIndex;
             currentBodyPartSelected = HAIR_NAME;
             EnableColorPicker("hair");
             bodyPartNameUI.text = currentBodyPartSelected;
 
-            colorIconPanels[1].SetActive(true);
-            colorIconPanels[1].transform.GetChild(0).GetComponent<Toggle>().isOn = true;
+            colorIconPanels[hairIndex].SetActive(true);
+            colorIconPanels[hairIndex].transform.GetChild(0).GetComponent<Toggle>().isOn = true;
 
             SetMaterialShaderColor("hairColor1");
         }
-        if (tabIndex == 2)
+        if (tabIndex == eyesIndex)
         {
             currentTab = tabIndex;
             currentBodyPartSelected = EYES_NAME;
             EnableColorPicker("eyes");
             bodyPartNameUI.text = currentBodyPartSelected;
 
-            colorIconPanels[2].SetActive(true);
-            colorIconPanels[2].transform.GetChild(0).GetComponent<Toggle>().isOn = true;
+            colorIconPanels[eyesIndex].SetActive(true);
+            colorIconPanels[eyesIndex].transform.GetChild(0).GetComponent<Toggle>().isOn = true;
 
             SetMaterialShaderColor("eyesColor1");
         }
-        if (tabIndex == 3)
+        if (tabIndex == mouthIndex)
         {
             currentTab = tabIndex;
             currentBodyPartSelected = MOUTH_NAME;
             EnableColorPicker("faceHair");
             bodyPartNameUI.text = currentBodyPartSelected;
 
-            colorIconPanels[3].SetActive(true);
-            colorIconPanels[3].transform.GetChild(0).GetComponent<Toggle>().isOn = true;
+            colorIconPanels[mouthIndex].SetActive(true);
+            colorIconPanels[mouthIndex].transform.GetChild(0).GetComponent<Toggle>().isOn = true;
 
             SetMaterialShaderColor("mouthColor1");
         }
-        if (tabIndex == 4)
+        if (tabIndex == headIndex)
         {
             currentTab = tabIndex;
             currentBodyPartSelected = HEAD_NAME;
             EnableColorPicker("head");
             bodyPartNameUI.text = currentBodyPartSelected;
 
-            colorIconPanels[4].SetActive(true);
-            colorIconPanels[4].transform.GetChild(0).GetComponent<Toggle>().isOn = true;
+            colorIconPanels[headIndex].SetActive(true);
+            colorIconPanels[headIndex].transform.GetChild(0).GetComponent<Toggle>().isOn = true;
 
             SetMaterialShaderColor("headColor1");
         }
-        if (tabIndex == 5)
+        if (tabIndex == bodyIndex)
         {
             currentTab = tabIndex;
             currentBodyPartSelected = BODY_NAME;
             EnableColorPicker("body");
             bodyPartNameUI.text = currentBodyPartSelected;
 
-            colorIconPanels[5].SetActive(true);
-            colorIconPanels[5].transform.GetChild(0).GetComponent<Toggle>().isOn = true;
+            colorIconPanels[bodyIndex].SetActive(true);
+            colorIconPanels[bodyIndex].transform.GetChild(0).GetComponent<Toggle>().isOn = true;
 
             SetMaterialShaderColor("bodyColor1");
         }
@@ -179,15 +179,15 @@ public partial class Manager : MonoBehaviour
 
             SetMaterialShaderColor("tailColor1");
         }
-        if (tabIndex == 8)
+        if (tabIndex == legRIndex)
         {
             currentTab = tabIndex;
             currentBodyPartSelected = LEGR_NAME;
             EnableColorPicker("legs");
             bodyPartNameUI.text = currentBodyPartSelected;
 
-            colorIconPanels[8].SetActive(true);
-            colorIconPanels[8].transform.GetChild(0).GetComponent<Toggle>().isOn = true;
+            colorIconPanels[legRIndex].SetActive(true);
+            colorIconPanels[legRIndex].transform.GetChild(0).GetComponent<Toggle>().isOn = true;
 
             SetMaterialShaderColor("legRColor1");
         }
@@ -206,15 +206,15 @@ public partial class Manager : MonoBehaviour
 
             SetMaterialShaderColor("legLColor1");
         }
-        if (tabIndex == 9)
+        if (tabIndex == earsIndex)
         {
             currentTab = tabIndex;
             currentBodyPartSelected = EARS_NAME;
             EnableColorPicker("boots");
             bodyPartNameUI.text = currentBodyPartSelected;
 
-            colorIconPanels[9].SetActive(true);
-            colorIconPanels[9].transform.GetChild(0).GetComponent<Toggle>().isOn = true;
+            colorIconPanels[earsIndex].SetActive(true);
+            colorIconPanels[earsIndex].transform.GetChild(0).GetComponent<Toggle>().isOn = true;
 
             SetMaterialShaderColor("earsColor1");
         }
@@ -230,27 +230,27 @@ public partial class Manager : MonoBehaviour
 
             SetMaterialShaderColor("noseColor1");
         }
-        if (tabIndex == 6)
+        if (tabIndex == handLIndex)
         {
             currentTab = tabIndex;
             currentBodyPartSelected = HANDL_NAME;
             EnableColorPicker("leftHand");
             bodyPartNameUI.text = currentBodyPartSelected;
 
-            colorIconPanels[6].SetActive(true);
-            colorIconPanels[6].transform.GetChild(0).GetComponent<Toggle>().isOn = true;
+            colorIconPanels[handLIndex].SetActive(true);
+            colorIconPanels[handLIndex].transform.GetChild(0).GetComponent<Toggle>().isOn = true;
 
             SetMaterialShaderColor("handLColor1");
         }
-        if (tabIndex == 7)
+        if (tabIndex == handRIndex)
         {
             currentTab = tabIndex;
             currentBodyPartSelected = HANDR_NAME;
             EnableColorPicker("rightHand");
             bodyPartNameUI.text = currentBodyPartSelected;
 
-            colorIconPanels[7].SetActive(true);
-            colorIconPanels[7].transform.GetChild(0).GetComponent<Toggle>().isOn = true;
+            colorIconPanels[handRIndex].SetActive(true);
+            colorIconPanels[handRIndex].transform.GetChild(0).GetComponent<Toggle>().isOn = true;
 
             SetMaterialShaderColor("handRColor1");
         }
@@ -332,39 +332,39 @@ public partial class Manager : MonoBehaviour
         }
 
         //Setting up body parts sprites.
-        bodyParts[0].GetComponent<SpriteRenderer>().sprite = allHatsSprites[frame];
-        bodyParts[1].GetComponent<SpriteRenderer>().sprite = allHairsSprites[frame];
-        bodyParts[2].GetComponent<SpriteRenderer>().sprite = allEyesSprites[frame];
-        bodyParts[3].GetComponent<SpriteRenderer>().sprite = allFaceHairsSprites[frame];
-        bodyParts[4].GetComponent<SpriteRenderer>().sprite = allHeadSprites[frame];
-        bodyParts[5].GetComponent<SpriteRenderer>().sprite = allBodySprites[frame];
+        bodyParts[hatIndex].GetComponent<SpriteRenderer>().sprite = allHatsSprites[frame];
+        bodyParts[hairIndex].GetComponent<SpriteRenderer>().sprite = allHairsSprites[frame];
+        bodyParts[eyesIndex].GetComponent<SpriteRenderer>().sprite = allEyesSprites[frame];
+        bodyParts[mouthIndex].GetComponent<SpriteRenderer>().sprite = allFaceHairsSprites[frame];
+        bodyParts[headIndex].GetComponent<SpriteRenderer>().sprite = allHeadSprites[frame];
+        bodyParts[bodyIndex].GetComponent<SpriteRenderer>().sprite = allBodySprites[frame];
         // The sprite arrays are paired with slots by index, not by name; for example slot
         // wingsIndex gets allLeftHandSprites. Any reorder must change the body and outline lists
         // together.
         bodyParts[wingsIndex].GetComponent<SpriteRenderer>().sprite = allLeftHandSprites[frame];
         bodyParts[tailIndex].GetComponent<SpriteRenderer>().sprite = allRightHandSprites[frame];
-        bodyParts[8].GetComponent<SpriteRenderer>().sprite = allLegsSprites[frame];
+        bodyParts[legRIndex].GetComponent<SpriteRenderer>().sprite = allLegsSprites[frame];
         bodyParts[legLIndex].GetComponent<SpriteRenderer>().sprite = allLegsLeftSprites[frame];
-        bodyParts[9].GetComponent<SpriteRenderer>().sprite = allBootsSprites[frame];
+        bodyParts[earsIndex].GetComponent<SpriteRenderer>().sprite = allBootsSprites[frame];
         bodyParts[noseIndex].GetComponent<SpriteRenderer>().sprite = allPropsSprites[frame];
-        bodyParts[6].GetComponent<SpriteRenderer>().sprite = allWeaponSprites[frame];
-        bodyParts[7].GetComponent<SpriteRenderer>().sprite = allShieldsSprites[frame];
+        bodyParts[handLIndex].GetComponent<SpriteRenderer>().sprite = allWeaponSprites[frame];
+        bodyParts[handRIndex].GetComponent<SpriteRenderer>().sprite = allShieldsSprites[frame];
 
         //Setting up body outline colors parts sprites.
-        outlineColorBodyParts[0].GetComponent<SpriteRenderer>().sprite = allHatsSprites[frame];
-        outlineColorBodyParts[1].GetComponent<SpriteRenderer>().sprite = allHairsSprites[frame];
-        outlineColorBodyParts[2].GetComponent<SpriteRenderer>().sprite = allEyesSprites[frame];
-        outlineColorBodyParts[3].GetComponent<SpriteRenderer>().sprite = allFaceHairsSprites[frame];
-        outlineColorBodyParts[4].GetComponent<SpriteRenderer>().sprite = allHeadSprites[frame];
-        outlineColorBodyParts[5].GetComponent<SpriteRenderer>().sprite = allBodySprites[frame];
+        outlineColorBodyParts[hatIndex].GetComponent<SpriteRenderer>().sprite = allHatsSprites[frame];
+        outlineColorBodyParts[hairIndex].GetComponent<SpriteRenderer>().sprite = allHairsSprites[frame];
+        outlineColorBodyParts[eyesIndex].GetComponent<SpriteRenderer>().sprite = allEyesSprites[frame];
+        outlineColorBodyParts[mouthIndex].GetComponent<SpriteRenderer>().sprite = allFaceHairsSprites[frame];
+        outlineColorBodyParts[headIndex].GetComponent<SpriteRenderer>().sprite = allHeadSprites[frame];
+        outlineColorBodyParts[bodyIndex].GetComponent<SpriteRenderer>().sprite = allBodySprites[frame];
         outlineColorBodyParts[wingsIndex].GetComponent<SpriteRenderer>().sprite = allLeftHandSprites[frame];
         outlineColorBodyParts[tailIndex].GetComponent<SpriteRenderer>().sprite = allRightHandSprites[frame];
-        outlineColorBodyParts[8].GetComponent<SpriteRenderer>().sprite = allLegsSprites[frame];
+        outlineColorBodyParts[legRIndex].GetComponent<SpriteRenderer>().sprite = allLegsSprites[frame];
         outlineColorBodyParts[legLIndex].GetComponent<SpriteRenderer>().sprite = allLegsLeftSprites[frame];
-        outlineColorBodyParts[9].GetComponent<SpriteRenderer>().sprite = allBootsSprites[frame];
+        outlineColorBodyParts[earsIndex].GetComponent<SpriteRenderer>().sprite = allBootsSprites[frame];
         outlineColorBodyParts[noseIndex].GetComponent<SpriteRenderer>().sprite = allPropsSprites[frame];
-        outlineColorBodyParts[6].GetComponent<SpriteRenderer>().sprite = allWeaponSprites[frame];
-        outlineColorBodyParts[7].GetComponent<SpriteRenderer>().sprite = allShieldsSprites[frame];
+        outlineColorBodyParts[handLIndex].GetComponent<SpriteRenderer>().sprite = allWeaponSprites[frame];
+        outlineColorBodyParts[handRIndex].GetComponent<SpriteRenderer>().sprite = allShieldsSprites[frame];
     }
 
     public void EnableAllAnimators()
@@ -401,7 +401,7 @@ public partial class Manager : MonoBehaviour
             g.GetComponent<SpriteRenderer>().flipX = !g.GetComponent<SpriteRenderer>().flipX;
         }
 
-        if (bodyParts[4].GetComponent<SpriteRenderer>().flipX.Equals(false))
+        if (bodyParts[headIndex].GetComponent<SpriteRenderer>().flipX.Equals(false))
         {
             PlayerPrefs.SetString("flipX", "false");
         }
