@@ -120,7 +120,7 @@ if(hatTransform.localPosition.x >= xPos){
 }
 
 else if(buttonPressed == "up"){
-if(hatTransform.localPosition.y >= xPos){
+if(hatTransform.localPosition.y >= yPos){
                 return;
   }   
  hatTransform.position = new Vector2(hatTransform.position.x,hatTransform.position.y + incPos);
@@ -161,7 +161,7 @@ if(hairTransform.localPosition.x >= xPos){
 }
 
 else if(buttonPressed == "up"){
-if(hairTransform.localPosition.y >= xPos){
+if(hairTransform.localPosition.y >= yPos){
                 return;
   }   
  hairTransform.position = new Vector2(hairTransform.position.x,hairTransform.position.y + incPos);
@@ -197,7 +197,7 @@ if(eyesTransform.localPosition.x >= xPos){
 }
 
 else if(buttonPressed == "up"){
-if(eyesTransform.localPosition.y >= xPos){
+if(eyesTransform.localPosition.y >= yPos){
                 return;
   }   
  eyesTransform.position = new Vector2(eyesTransform.position.x,eyesTransform.position.y + incPos);
@@ -231,7 +231,7 @@ if(mouthTransform.localPosition.x >= xPos){
 }
 
 else if(buttonPressed == "up"){
-if(mouthTransform.localPosition.y >= xPos){
+if(mouthTransform.localPosition.y >= yPos){
                 return;
   }   
  mouthTransform.position = new Vector2(mouthTransform.position.x,mouthTransform.position.y + incPos);
@@ -265,7 +265,7 @@ if(headTransform.localPosition.x >= xPos){
 }
 
 else if(buttonPressed == "up"){
-if(headTransform.localPosition.y >= xPos){
+if(headTransform.localPosition.y >= yPos){
                 return;
   }   
  headTransform.position = new Vector2(headTransform.position.x,headTransform.position.y + incPos);
@@ -299,7 +299,7 @@ if(bodyTransform.localPosition.x >= xPos){
 }
 
 else if(buttonPressed == "up"){
-if(bodyTransform.localPosition.y >= xPos){
+if(bodyTransform.localPosition.y >= yPos){
                 return;
   }   
  bodyTransform.position = new Vector2(bodyTransform.position.x,bodyTransform.position.y + incPos);
@@ -333,7 +333,7 @@ if(wingsTransform.localPosition.x >= xPos){
 }
 
 else if(buttonPressed == "up"){
-if(wingsTransform.localPosition.y >= xPos){
+if(wingsTransform.localPosition.y >= yPos){
                 return;
   }   
  wingsTransform.position = new Vector2(wingsTransform.position.x,wingsTransform.position.y + incPos);
@@ -366,7 +366,7 @@ if(tailTransform.localPosition.x >= xPos){
 }
 
 else if(buttonPressed == "up"){
-if(tailTransform.localPosition.y >= xPos){
+if(tailTransform.localPosition.y >= yPos){
                 return;
   }   
  tailTransform.position = new Vector2(tailTransform.position.x,tailTransform.position.y + incPos);
@@ -399,7 +399,7 @@ if(legRTransform.localPosition.x >= xPos){
 }
 
 else if(buttonPressed == "up"){
-if(legRTransform.localPosition.y >= xPos){
+if(legRTransform.localPosition.y >= yPos){
                 return;
   }   
  legRTransform.position = new Vector2(legRTransform.position.x,legRTransform.position.y + incPos);
@@ -436,7 +436,7 @@ if(legLTransform.localPosition.x >= xPos){
 }
 
 else if(buttonPressed == "up"){
-if(legLTransform.localPosition.y >= xPos){
+if(legLTransform.localPosition.y >= yPos){
                 return;
   }   
  legLTransform.position = new Vector2(legLTransform.position.x,legLTransform.position.y + incPos);
@@ -472,7 +472,7 @@ if(earsTransform.localPosition.x >= xPos){
 }
 
 else if(buttonPressed == "up"){
-if(earsTransform.localPosition.y >= xPos){
+if(earsTransform.localPosition.y >= yPos){
                 return;
   }   
  earsTransform.position = new Vector2(earsTransform.position.x,earsTransform.position.y + incPos);
@@ -506,7 +506,7 @@ if(noseTransform.localPosition.x >= xPos){
 }
 
 else if(buttonPressed == "up"){
-if(noseTransform.localPosition.y >= xPos){
+if(noseTransform.localPosition.y >= yPos){
                 return;
   }   
  noseTransform.position = new Vector2(noseTransform.position.x,noseTransform.position.y + incPos);
@@ -539,7 +539,7 @@ if(handLTransform.localPosition.x >= xPos){
 }
 
 else if(buttonPressed == "up"){
-if(handLTransform.localPosition.y >= xPos){
+if(handLTransform.localPosition.y >= yPos){
                 return;
   }   
  handLTransform.position = new Vector2(handLTransform.position.x,handLTransform.position.y + incPos);
@@ -574,7 +574,7 @@ if(handRTransform.localPosition.x >= xPos){
 }
 
 else if(buttonPressed == "up"){
-if(handRTransform.localPosition.y >= xPos){
+if(handRTransform.localPosition.y >= yPos){
                 return;
   }   
  handRTransform.position = new Vector2(handRTransform.position.x,handRTransform.position.y + incPos);
