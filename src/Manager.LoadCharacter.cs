@@ -14,7 +14,7 @@ public partial class Manager : MonoBehaviour
         // are the parts, then come the positions, 14 layer values from 43 to 56, and 112 colours
         // from 57 to 168. A record with fewer than 169 fields throws partway through, and every
         // step already run stays applied to the character.
-        string[] currentCharacterData = currentCharacter.Split(char.Parse("|"));
+        string[] currentCharacterData = currentCharacter.Split('|');
 
         // The name goes into the export field, so saving again after a load keeps the same name
         // and field 0 of the record.
@@ -78,35 +78,35 @@ public partial class Manager : MonoBehaviour
         // Each sortingOrder is copied into its layer input as the same text, so the UI shows the
         // stored order and not a recomputed one. int.Parse throws on an empty or non-numeric
         // field.
-        hatLayer.text = currentCharacterData[43].ToString();
+        hatLayer.text = currentCharacterData[43];
         bodyParts[hairIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[44]);
-        hairLayer.text = currentCharacterData[44].ToString();
+        hairLayer.text = currentCharacterData[44];
         bodyParts[eyesIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[45]);
-        eyesLayer.text = currentCharacterData[45].ToString();
+        eyesLayer.text = currentCharacterData[45];
         bodyParts[mouthIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[46]);
-        mouthLayer.text = currentCharacterData[46].ToString();
+        mouthLayer.text = currentCharacterData[46];
         bodyParts[headIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[47]);
-        headLayer.text = currentCharacterData[47].ToString();
+        headLayer.text = currentCharacterData[47];
         bodyParts[bodyIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[48]);
-        bodyLayer.text = currentCharacterData[48].ToString();
+        bodyLayer.text = currentCharacterData[48];
         // The bodyParts slot and the record field follow different orders here, so the field
         // number cannot be worked out from the slot. Keep both lists in step with the save code.
         bodyParts[wingsIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[49]);
-        wingsLayerInput.text = currentCharacterData[49].ToString();
+        wingsLayerInput.text = currentCharacterData[49];
         bodyParts[tailIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[50]);
-        tailLayerInput.text = currentCharacterData[50].ToString();
+        tailLayerInput.text = currentCharacterData[50];
         bodyParts[legRIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[51]);
-        legRLayer.text = currentCharacterData[51].ToString();
+        legRLayer.text = currentCharacterData[51];
         bodyParts[legLIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[52]);
-        legLLayer.text = currentCharacterData[52].ToString();
+        legLLayer.text = currentCharacterData[52];
         bodyParts[earsIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[53]);
-        earsLayer.text = currentCharacterData[53].ToString();
+        earsLayer.text = currentCharacterData[53];
         bodyParts[noseIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[54]);
-        noseLayer.text = currentCharacterData[54].ToString();
+        noseLayer.text = currentCharacterData[54];
         bodyParts[handLIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[55]);
-        handLLayerInput.text = currentCharacterData[55].ToString();
+        handLLayerInput.text = currentCharacterData[55];
         bodyParts[handRIndex].GetComponent<SpriteRenderer>().sortingOrder = int.Parse(currentCharacterData[56]);
-        handRLayerInput.text = currentCharacterData[56].ToString();
+        handRLayerInput.text = currentCharacterData[56];
 
         //CORES
         Color hatColor;
@@ -490,7 +490,7 @@ public partial class Manager : MonoBehaviour
     /// </summary>
     public void DeleteCustomizedCharacter(string currentCharacterFromParameter)
     {
-        string[] currentCharacter = currentCharacterFromParameter.Split(char.Parse("|"));
+        string[] currentCharacter = currentCharacterFromParameter.Split('|');
 
         // The button under the parent is found by its GameObject name, so it must be named exactly
         // after the character. If no child has that name, nothing is destroyed, removed or saved.
@@ -557,7 +557,7 @@ public partial class Manager : MonoBehaviour
             normalColor = new Color(0.33f, 0.33f, 0.33f, 1),
             highlightedColor = new Color(0.26f, 0.26f, 0.26f, 1),
             pressedColor = new Color(0.13f, 0.13f, 0.13f, 1),
-            selectedColor = new Color(0/255f, 0/255f, 0/255f, 1),
+            selectedColor = Color.black,
             colorMultiplier = 1,
             fadeDuration = 0.1f,
         };

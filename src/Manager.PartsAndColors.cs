@@ -45,9 +45,9 @@ public partial class Manager : MonoBehaviour
         Color selectedColor;
 
         
-        // Slot suffixes run from 1 to 8 inclusive, so ibounds is 9. A colour saved under a suffix
-        // outside 1..8 is never restored.
-        for (int i = 1, ibounds = 8 + 1; i < ibounds; i++)
+        // Slot suffixes run from 1 to 8 inclusive. A colour saved under a suffix outside 1..8 is
+        // never restored.
+        for (int i = 1; i <= 8; i++)
         {
 
             if (PlayerPrefs.GetString(hatColor + i.ToString()) != "")

@@ -35,20 +35,20 @@ Vector2 charPosition2d = character.transform.position;
 
 // Assigning a Vector2 to position converts it to a Vector3 with z = 0. A reset therefore also
 // moves every part to z = 0, whatever the character's z is.
-hatTransform.position = new Vector2(charPosition2d.x,charPosition2d.y) + Vector2.zero;
-hairTransform.position = new Vector2(charPosition2d.x,charPosition2d.y) + Vector2.zero;
-eyesTransform.position = new Vector2(charPosition2d.x,charPosition2d.y) + Vector2.zero;
-mouthTransform.position = new Vector2(charPosition2d.x,charPosition2d.y) + Vector2.zero;
-headTransform.position = new Vector2(charPosition2d.x,charPosition2d.y) + Vector2.zero;
-bodyTransform.position = new Vector2(charPosition2d.x,charPosition2d.y) + Vector2.zero;
-wingsTransform.position = new Vector2(charPosition2d.x,charPosition2d.y) + Vector2.zero;
-tailTransform.position = new Vector2(charPosition2d.x,charPosition2d.y) + Vector2.zero;
-legRTransform.position = new Vector2(charPosition2d.x,charPosition2d.y) + Vector2.zero;
-legLTransform.position = new Vector2(charPosition2d.x,charPosition2d.y) + Vector2.zero;
-earsTransform.position = new Vector2(charPosition2d.x,charPosition2d.y) + Vector2.zero;
-noseTransform.position = new Vector2(charPosition2d.x,charPosition2d.y) + Vector2.zero;
-handLTransform.position = new Vector2(charPosition2d.x,charPosition2d.y) + Vector2.zero;
-handRTransform.position = new Vector2(charPosition2d.x,charPosition2d.y) + Vector2.zero;
+hatTransform.position = charPosition2d;
+hairTransform.position = charPosition2d;
+eyesTransform.position = charPosition2d;
+mouthTransform.position = charPosition2d;
+headTransform.position = charPosition2d;
+bodyTransform.position = charPosition2d;
+wingsTransform.position = charPosition2d;
+tailTransform.position = charPosition2d;
+legRTransform.position = charPosition2d;
+legLTransform.position = charPosition2d;
+earsTransform.position = charPosition2d;
+noseTransform.position = charPosition2d;
+handLTransform.position = charPosition2d;
+handRTransform.position = charPosition2d;
 
 
 

@@ -358,8 +358,8 @@ public partial class Manager : MonoBehaviour
         List<string> characterProperties = new List<string>();
         foreach (string str in saveLoadCustomCharacter.characterPropertiesList)
         {
-            string[] splittedValues = str.Split(char.Parse("|"));
-            if (!characterProperties.Exists(c => c.Split(char.Parse("|"))[0] == splittedValues[0]))
+            string[] splittedValues = str.Split('|');
+            if (!characterProperties.Exists(c => c.Split('|')[0] == splittedValues[0]))
             {
                 characterProperties.Add(str);
             }
@@ -369,7 +369,7 @@ public partial class Manager : MonoBehaviour
         characterProperties.Sort();
         foreach (string character in characterProperties)
         {
-            string[] characterPropertyArray = character.Split(char.Parse("|"));
+            string[] characterPropertyArray = character.Split('|');
             // Button objects are named after the character, and that name is how existing buttons
             // are found here. Two characters whose names differ only after trimming cannot both
             // get buttons.
@@ -377,9 +377,9 @@ public partial class Manager : MonoBehaviour
             print("ENCONTROU BTN ? " + characterPropertyArray[0] + " = " + tf);
             if (tf == null)
             {
-                GameObject characterButtonInstance = Instantiate(customizedCharacterButton) as GameObject;
+                GameObject characterButtonInstance = Instantiate(customizedCharacterButton);
                 characterButtonInstance.name = characterPropertyArray[0];
-                characterButtonInstance.transform.SetParent(customizedCharacterButtonParent.gameObject.transform);
+                characterButtonInstance.transform.SetParent(customizedCharacterButtonParent.transform);
                 // The scale is set to 1 after SetParent, because reparenting under a scaled UI
                 // parent can leave another local scale.
                 characterButtonInstance.GetComponent<RectTransform>().localScale = new Vector3(1f, 1f, 1f);
@@ -399,7 +399,7 @@ public partial class Manager : MonoBehaviour
         }
         // The children are copied to an array before reordering, because SetSiblingIndex changes
         // what GetChild returns.
-        Transform parent = customizedCharacterButtonParent.gameObject.transform;
+        Transform parent = customizedCharacterButtonParent.transform;
         int count = parent.childCount;
         Transform[] children = new Transform[count];
         for (int i = 0; i < count; i++)

@@ -598,25 +598,25 @@ public partial class Manager : MonoBehaviour
     {
         if (color == "red")
         {
-            selectedColor.r = (float)redColorSlider.value;
+            selectedColor.r = redColorSlider.value;
             redColorInputField.text = redColorSlider.value.ToString();
         }
 
         if (color == "green")
         {
-            selectedColor.g = (float)greenColorSlider.value;
+            selectedColor.g = greenColorSlider.value;
             greenColorInputField.text = greenColorSlider.value.ToString();
         }
 
         if (color == "blue")
         {
-            selectedColor.b = (float)blueColorSlider.value;
+            selectedColor.b = blueColorSlider.value;
             blueColorInputField.text = blueColorSlider.value.ToString();
         }
 
         if (color == "alpha")
         {
-            selectedColor.a = (float)alphaColorSlider.value;
+            selectedColor.a = alphaColorSlider.value;
             alphaColorInputField.text = alphaColorSlider.value.ToString();
         }
 

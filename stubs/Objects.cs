@@ -57,8 +57,6 @@ namespace UnityEngine
 
         public Transform transform { get; private set; }
 
-        public GameObject gameObject => this;
-
         public bool activeInHierarchy =>
             activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 

@@ -48,13 +48,6 @@ namespace UnityEngine
             this.y = y;
         }
 
-        public static Vector2 zero => new Vector2(0f, 0f);
-
-        public static Vector2 operator +(Vector2 left, Vector2 right)
-        {
-            return new Vector2(left.x + right.x, left.y + right.y);
-        }
-
         public static implicit operator Vector3(Vector2 v)
         {
             return new Vector3(v.x, v.y, 0f);
