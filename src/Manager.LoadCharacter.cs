@@ -494,18 +494,18 @@ public partial class Manager : MonoBehaviour
 
         // The button under the parent is found by its GameObject name, so it must be named exactly
         // after the character. If no child has that name, nothing is destroyed, removed or saved.
-        Transform scroolViewContent = customizedCharacterButtonParent.transform.Find(currentCharacter[0]);
-        if (scroolViewContent != null)
+        Transform characterButton = customizedCharacterButtonParent.transform.Find(currentCharacter[0]);
+        if (characterButton != null)
         {
             // Destroy only takes effect at the end of the frame, so the button still exists for
             // the rest of this call.
-            GameObject.Destroy(scroolViewContent.gameObject);
+            GameObject.Destroy(characterButton.gameObject);
             saveLoadCustomCharacter.characterPropertiesList.Remove(currentCharacterFromParameter);
             // The list is saved right after the removal, so the stored data no longer holds the
             // deleted character.
             saveLoadCustomCharacter.Save();
 
-            print("Personagem excluido: " + scroolViewContent);
+            print("Personagem excluido: " + characterButton);
             // The tab rebuild is delayed until after the destroyed button is really gone, so it
             // does not list the deleted character again.
             StartCoroutine(UpdateTabAfterOverwriteCharacterName(0.01f));
@@ -532,10 +532,10 @@ public partial class Manager : MonoBehaviour
         int index = int.Parse(PlayerPrefs.GetString(playerprefsKeys).Replace(bodypartName, ""));
         // Every button is first reset to the same fresh block. This clears the highlight left by
         // an earlier selection before the new one is marked.
-        var buttonCurretColors = GetCurrentBodyPartButtonColors();
+        var buttonCurrentColors = GetCurrentBodyPartButtonColors();
         foreach(Button btn in buttonsList)
         {
-            btn.colors = buttonCurretColors;
+            btn.colors = buttonCurrentColors;
         }
 
         //Apply selected color

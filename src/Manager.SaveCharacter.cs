@@ -373,9 +373,9 @@ public partial class Manager : MonoBehaviour
             // Button objects are named after the character, and that name is how existing buttons
             // are found here. Two characters whose names differ only after trimming cannot both
             // get buttons.
-            Transform tf = customizedCharacterButtonParent.transform.Find(characterPropertyArray[0]);
-            print("ENCONTROU BTN ? " + characterPropertyArray[0] + " = " + tf);
-            if (tf == null)
+            Transform characterButton = customizedCharacterButtonParent.transform.Find(characterPropertyArray[0]);
+            print("ENCONTROU BTN ? " + characterPropertyArray[0] + " = " + characterButton);
+            if (characterButton == null)
             {
                 GameObject characterButtonInstance = Instantiate(customizedCharacterButton);
                 characterButtonInstance.name = characterPropertyArray[0];

@@ -11,17 +11,17 @@ public partial class Manager : MonoBehaviour
     {
         // Settings live under the roaming application-data folder. The subfolder uses backslash
         // separators, so the combined path has Windows form.
-        var mydocpath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-        var adminPathForCustomCharacters = "\\ElmeNex\\Creature Creator Tool";
+        var appDataPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+        var customCharactersFolder = "\\ElmeNex\\Creature Creator Tool";
         // The folder is created before the path is handed to the loader, so a first run has a
         // directory to read from and later write into.
-        if (!Directory.Exists(mydocpath + adminPathForCustomCharacters))
+        if (!Directory.Exists(appDataPath + customCharactersFolder))
         {
-            Directory.CreateDirectory(mydocpath + adminPathForCustomCharacters);
+            Directory.CreateDirectory(appDataPath + customCharactersFolder);
         }
        
         // The path must be set before Load runs, because Load reads from it.
-        saveLoadCustomCharacter.path = mydocpath + adminPathForCustomCharacters+"\\MyCustomCharacters.txt";
+        saveLoadCustomCharacter.path = appDataPath + customCharactersFolder+"\\MyCustomCharacters.txt";
         
 
         // Load comes before the name field is filled, so the field shows the animation name as it

@@ -64,9 +64,9 @@ public partial class Manager : MonoBehaviour
             tab.SetActive(false);
         }
 
-        foreach (GameObject panels in colorIconPanels)
+        foreach (GameObject panel in colorIconPanels)
         {
-            panels.SetActive(false);
+            panel.SetActive(false);
         }
 
         // tabIndex must be a valid index into tabs; an out-of-range value throws here before any
@@ -392,13 +392,13 @@ public partial class Manager : MonoBehaviour
     /// </summary>
     public void FlipCharacter()
     {
-        foreach (GameObject g in bodyParts)
+        foreach (GameObject part in bodyParts)
         {
-            g.GetComponent<SpriteRenderer>().flipX = !g.GetComponent<SpriteRenderer>().flipX;
+            part.GetComponent<SpriteRenderer>().flipX = !part.GetComponent<SpriteRenderer>().flipX;
         }
-        foreach (GameObject g in outlineColorBodyParts)
+        foreach (GameObject part in outlineColorBodyParts)
         {
-            g.GetComponent<SpriteRenderer>().flipX = !g.GetComponent<SpriteRenderer>().flipX;
+            part.GetComponent<SpriteRenderer>().flipX = !part.GetComponent<SpriteRenderer>().flipX;
         }
 
         if (bodyParts[headIndex].GetComponent<SpriteRenderer>().flipX.Equals(false))
@@ -459,9 +459,9 @@ public partial class Manager : MonoBehaviour
             tab.SetActive(false);
         }
 
-        foreach (GameObject panels in colorIconPanels)
+        foreach (GameObject panel in colorIconPanels)
         {
-            panels.SetActive(false);
+            panel.SetActive(false);
         }
 
         // The picker is pointed at the outline before the toggle; when the outline turns

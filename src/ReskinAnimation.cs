@@ -11,13 +11,13 @@ public class ReskinAnimation : MonoBehaviour
     private void LateUpdate()
     {
         var animationSprites = Resources.LoadAll<Sprite>("Characters/" + spriteSheetName);
-        var spritesInSprite = GetComponentsInChildren<SpriteRenderer>();
-        foreach (var t in spritesInSprite)
+        var spriteRenderers = GetComponentsInChildren<SpriteRenderer>();
+        foreach (var spriteRenderer in spriteRenderers)
         {
-            var spriteName = t.sprite.name;
+            var spriteName = spriteRenderer.sprite.name;
             var newSprite = System.Array.Find(animationSprites, item => item.name == spriteName);
             // Sprites without a same-named match in the sheet keep their current sprite.
-            if (newSprite) t.sprite = newSprite;
+            if (newSprite) spriteRenderer.sprite = newSprite;
         }
     }
 }
