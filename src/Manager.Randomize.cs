@@ -68,15 +68,15 @@ public partial class Manager : MonoBehaviour
                 // Weapon is drawn from a fixed list, not from the array length, so it assumes at
                 // least four weapon and shield buttons. The shield always copies the weapon so the
                 // pair matches.
-                var templist = new List<int>() { 0, 1, 2, 3 };
-                newWeapon = templist[UnityEngine.Random.Range(0, templist.Count)];
+                var weaponChoices = new List<int>() { 0, 1, 2, 3 };
+                newWeapon = weaponChoices[UnityEngine.Random.Range(0, weaponChoices.Count)];
                 newShield = newWeapon;
                 // This body always shows leg index 0 on both sides and the right hand at 0. Only
                 // the left hand varies, from 0 to 3.
                 newRightLeg = 0;
                 newLeftLeg = 0;
-                var templist2 = new List<int>() { 0, 1, 2, 3 };
-                newHandL = templist2[UnityEngine.Random.Range(0, templist2.Count)];
+                var leftHandChoices = new List<int>() { 0, 1, 2, 3 };
+                newHandL = leftHandChoices[UnityEngine.Random.Range(0, leftHandChoices.Count)];
                 newHandR = 0;
             }
             if (newBody == 1)
@@ -93,12 +93,12 @@ public partial class Manager : MonoBehaviour
                 newShield = newWeapon;
                 // Both legs share one draw from 0 to 2 so they always match; the same pattern
                 // repeats for bodies 2 and 9.
-                var templist = new List<int>() { 0, 1, 2 };
-                newRightLeg = templist[UnityEngine.Random.Range(0, templist.Count)];
+                var legChoices = new List<int>() { 0, 1, 2 };
+                newRightLeg = legChoices[UnityEngine.Random.Range(0, legChoices.Count)];
                 newLeftLeg = newRightLeg;
                 newHandL = UnityEngine.Random.Range(0, maxWings);
-                var templist2 = new List<int>() { 0, 1, 2, 3 };
-                newHandR = templist2[UnityEngine.Random.Range(0, templist2.Count)];
+                var rightHandChoices = new List<int>() { 0, 1, 2, 3 };
+                newHandR = rightHandChoices[UnityEngine.Random.Range(0, rightHandChoices.Count)];
             }
 
             // Unlike the other bodies, body 2 picks nearly every part from a hand-made list, which
@@ -107,28 +107,28 @@ public partial class Manager : MonoBehaviour
             if (newBody == 2)
             {
                 // The hat array needs more than 11 entries.
-                var templist = new List<int>() { 0, 1, 2, 4, 5, 7, 8, 10, 11 };
-                newHat = templist[UnityEngine.Random.Range(0, templist.Count)];
+                var hatChoices = new List<int>() { 0, 1, 2, 4, 5, 7, 8, 10, 11 };
+                newHat = hatChoices[UnityEngine.Random.Range(0, hatChoices.Count)];
                 // Hair and mouth are fixed at 0 for this body. Eyes come only from the listed
                 // indices, so the eyes array must be longer than 23.
                 newHair = 0;
-                var templist2 = new List<int>() { 9, 17, 18, 19, 20, 21, 23 };
-                newEyes = templist2[UnityEngine.Random.Range(0, templist2.Count)];
+                var eyesChoices = new List<int>() { 9, 17, 18, 19, 20, 21, 23 };
+                newEyes = eyesChoices[UnityEngine.Random.Range(0, eyesChoices.Count)];
                 newMouth = 0;
-                var templist3 = new List<int>() { 0, 10 };
-                newProp = templist3[UnityEngine.Random.Range(0, templist3.Count)];
-                var templist4 = new List<int>() { 0, 1, 2, 9 };
-                newEars = templist4[UnityEngine.Random.Range(0, templist4.Count)];
-                var templist5 = new List<int>() { 1, 5, 6 };
-                newHead = templist5[UnityEngine.Random.Range(0, templist5.Count)];
-                var templist6 = new List<int>() { 0, 6, 7, 8 };
-                newWeapon = templist6[UnityEngine.Random.Range(0, templist6.Count)];
+                var propChoices = new List<int>() { 0, 10 };
+                newProp = propChoices[UnityEngine.Random.Range(0, propChoices.Count)];
+                var earsChoices = new List<int>() { 0, 1, 2, 9 };
+                newEars = earsChoices[UnityEngine.Random.Range(0, earsChoices.Count)];
+                var headChoices = new List<int>() { 1, 5, 6 };
+                newHead = headChoices[UnityEngine.Random.Range(0, headChoices.Count)];
+                var weaponChoices = new List<int>() { 0, 6, 7, 8 };
+                newWeapon = weaponChoices[UnityEngine.Random.Range(0, weaponChoices.Count)];
                 newShield = newWeapon;
-                var templist7 = new List<int>() { 0, 1, 3, 4, 5, 8, 9 };
-                newRightLeg = templist7[UnityEngine.Random.Range(0, templist7.Count)];
+                var legChoices = new List<int>() { 0, 1, 3, 4, 5, 8, 9 };
+                newRightLeg = legChoices[UnityEngine.Random.Range(0, legChoices.Count)];
                 newLeftLeg = newRightLeg;
-                var templist8 = new List<int>() { 0, 3, 4 };
-                newHandL = templist8[UnityEngine.Random.Range(0, templist8.Count)];
+                var leftHandChoices = new List<int>() { 0, 3, 4 };
+                newHandL = leftHandChoices[UnityEngine.Random.Range(0, leftHandChoices.Count)];
                 newHandR = 0;
             }
 
@@ -162,11 +162,11 @@ public partial class Manager : MonoBehaviour
                 newMouth = UnityEngine.Random.Range(0, maxMouth);
                 newProp = 0;
                 newEars = 0;
-                var templist5 = new List<int>() { 1,4,5,6 };
-                newHead = templist5[UnityEngine.Random.Range(0, templist5.Count)];
+                var headChoices = new List<int>() { 1,4,5,6 };
+                newHead = headChoices[UnityEngine.Random.Range(0, headChoices.Count)];
 
-                var templist = new List<int>() { 0,1,2,3,4,5 };
-                newWeapon = templist[UnityEngine.Random.Range(0, templist.Count)];
+                var weaponChoices = new List<int>() { 0,1,2,3,4,5 };
+                newWeapon = weaponChoices[UnityEngine.Random.Range(0, weaponChoices.Count)];
                 newShield = newWeapon;
                 newRightLeg = 0;
                 newLeftLeg = 0;
@@ -223,9 +223,9 @@ public partial class Manager : MonoBehaviour
                 newLeftLeg = 7;
                 newHandL = 0;
                 // The right hand is either 0 or 5, each with even odds.
-                var templist = new List<int>() {0,5};
+                var rightHandChoices = new List<int>() {0,5};
                 
-                newHandR =templist[UnityEngine.Random.Range(0, templist.Count)];
+                newHandR =rightHandChoices[UnityEngine.Random.Range(0, rightHandChoices.Count)];
             }
 
             if (newBody == 8)
@@ -256,11 +256,11 @@ public partial class Manager : MonoBehaviour
                 newHead = UnityEngine.Random.Range(1, maxHead);
                 newWeapon = UnityEngine.Random.Range(0, maxHandL);
                 newShield = newWeapon;
-                var templist = new List<int>() { 0, 1, 2 };
-                newRightLeg = templist[UnityEngine.Random.Range(0, templist.Count)];
+                var legChoices = new List<int>() { 0, 1, 2 };
+                newRightLeg = legChoices[UnityEngine.Random.Range(0, legChoices.Count)];
                 newLeftLeg = newRightLeg;
-                var templist2 = new List<int>() { 0, 1, 2 };
-                newHandL = templist2[UnityEngine.Random.Range(0, templist2.Count)];
+                var leftHandChoices = new List<int>() { 0, 1, 2 };
+                newHandL = leftHandChoices[UnityEngine.Random.Range(0, leftHandChoices.Count)];
                 newHandR = 0;
             }
 
