@@ -148,15 +148,15 @@ public partial class Manager : MonoBehaviour
         if (destinationFolderPath != null)
         {
             //limit text lenght ot display in text box
-            int maxLenght = 70;
+            int maxLength = 70;
             // The full path written above is replaced here by a shortened one, so this check must
             // stay after that assignment. A path longer than 70 characters keeps its first 67
             // characters and gains "...", which makes 70 in total. For example, a 100-character
             // path is shown as 67 characters plus "...". A path of exactly 70 characters is shown
             // whole. Only the label is shortened; destinationFolderPath keeps the full path.
-            if (destinationFolderPath.Length > maxLenght)
+            if (destinationFolderPath.Length > maxLength)
             {
-                string str = destinationFolderPath.Substring(0, maxLenght - 3) + "...";
+                string str = destinationFolderPath.Substring(0, maxLength - 3) + "...";
                 destinationPathWarningText.GetComponentInChildren<Text>().text = str;
             }
         }

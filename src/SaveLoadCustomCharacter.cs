@@ -24,9 +24,9 @@ public class SaveLoadCustomCharacter
         if (File.Exists(path))
         {
             var json = File.ReadAllText(path);
-            var loadComponents = JsonUtility.FromJson<SaveLoadCustomCharacter>(json);
+            var loadedCharacters = JsonUtility.FromJson<SaveLoadCustomCharacter>(json);
 
-            characterPropertiesList = loadComponents.characterPropertiesList;
+            characterPropertiesList = loadedCharacters.characterPropertiesList;
         }
     }
 }
